@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class ZoomImage : MonoBehaviour
+{
+    // Use this for initialization
+    void OnEnable()
+    {
+	LeanTween.scale (gameObject, new Vector3 (1.05f, 1.05f, 1.0f), 0.25f).setEase (LeanTweenType.easeOutBack).setOnComplete (() => {
+			LeanTween.scale (gameObject, Vector3.one, 0.25f).setEase (LeanTweenType.easeInBack);
+		});
+    }
+    void Start()
+    {
+
+    }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class ResetGame : MonoBehaviour {
+
+
+	// Use this for initialization
+	void Start () {}
+	public void ReSetgame(){
+		PlayerPrefs.DeleteAll ();
+	}
+}

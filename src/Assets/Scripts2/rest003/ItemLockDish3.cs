@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class ItemLockDish3 : MonoBehaviour {
+	public GameObject[] itemLockBurrito;
+	public GameObject[] itemLockTaco;
+
+	void Start(){
+		if (GameSetting.FoodID2 > 0) {
+			for(int i=0;i<GameSetting.Dish_Hotdog_Num;i++){
+				itemLockTaco[i].SetActive (false);
+			}
+		}
+		for(int i=0;i<GameSetting.Dish_Bugger_Num-1;i++){
+			itemLockBurrito[i].SetActive (false);
+		}
+	}
+}

@@ -1,0 +1,491 @@
+using UnityEngine;
+using UnityEngine.EventSystems;
+using System.Collections.Generic;
+using Mono.Data.Sqlite;
+using System;
+using System.IO;
+
+
+public class DragButton7 : MonoBehaviour, IPointerDownHandler, IPointerExitHandler
+{
+	
+	public SqliteConnection _conn;  
+	public SqliteCommand _cmd;
+	public SqliteDataReader _reader;
+	public bool MeatCompletel = false;
+	public bool BurritoComplete = false;
+	public bool CheeseComplete = false;
+	
+	public static bool isBurnt = false;
+	public static bool ItemsRecycleBin = false;
+	public bool burn = false;
+	public int PanSucsageID;
+	public int PanMeatID;
+	
+	public Dictionary<string,int> StateCoke;
+	public enum Function{
+		FoodOder,Potato,Coke,MachineNacho,Burrito,Taco,Cheese,Meat,Soda,
+		Guacaole,
+		Chilli,
+		Yorgurt,
+		Salad,
+		Nacho,PanMeat,PanBurrito,
+		Dish,
+		Dish2
+	}
+	public Function FoodID;
+	protected int Price;
+	private string path = string.Empty;
+	public void ConnectDB() {
+		try{
+			if (Application.platform != RuntimePlatform.Android) {
+				path = Application.dataPath + "/" + GameConstan.dataName;
+			} else {
+				path = Application.persistentDataPath + "/" + GameConstan.dataName;
+			}
+			if(!File.Exists(path))
+			{
+				WWW loadDB = new WWW("jar:file://" + Application.dataPath + "!/assets/" + GameConstan.dataName);
+				while (!loadDB.isDone) {}
+				File.WriteAllBytes(path, loadDB.bytes);
+			}
+			if (PlayerPrefs.HasKey("PATH_DATABASE") && File.Exists(PlayerPrefs.GetString("PATH_DATABASE"))) {
+				Debug.Log("READ DB FROM DOWNLOAD LOCALTION");
+				_conn = new SqliteConnection("URI=file:" + PlayerPrefs.GetString("PATH_DATABASE"));
+			}
+			else {
+				Debug.Log("READ DB FROM ASSET");
+				_conn = new SqliteConnection("URI=file:" + path);
+			}
+			_conn.Open();
+		}catch(Exception e){Debug.Log (e.ToString());}
+	}
+	
+	protected void LoadPrice(int id,int index){
+		ConnectDB ();
+		string sql="select * from UpgradeRestaurant7 where IdProduct=@id and Rank=@rank";
+		_cmd = new SqliteCommand(sql, _conn ); 
+		_cmd.Parameters.AddWithValue("@id", id);
+		_cmd.Parameters.AddWithValue("@rank", index);
+		_reader = _cmd.ExecuteReader();
+		while(_reader.Read())
+		{
+			Price=_reader.GetInt32(2);
+			if(GameConstan.doubleCoin == true)
+			{
+				Price = 2*Price;
+			}
+		}
+		_conn.Close();
+	}
+	
+	void OnEnable(){
+		StateCoke = new Dictionary<string, int>();
+		if(!StateCoke.ContainsKey("Coke")) {
+			StateCoke.Add ("Coke",0);
+		}else{
+			StateCoke.Add ("Coke",0);
+		}
+		CokeUpgrade ();
+		switch(FoodID){
+		case Function.Burrito:
+			LoadPrice (5,GameSetting.R7_BurritoUp);
+			GameSetting.R7_PriceBurrito = Price;
+			break;
+		case Function.Taco:
+			LoadPrice (6,GameSetting.R7_TacoUp);
+			GameSetting.R7_PriceTaco = Price;
+			break;
+		case Function.Meat:
+			LoadPrice (8,GameSetting.R7_Meat2Up);
+			GameSetting.R7_PriceMeat2 = Price;
+			break;
+		case Function.Cheese:
+			LoadPrice (7,GameSetting.R7_Cheese2Up);
+			GameSetting.R7_PriceCheese = Price;
+			break;
+		case Function.Salad:
+			LoadPrice (9,GameSetting.R7_SaladUp);
+			GameSetting.R7_PriceSalad = 5;
+			break;
+		case Function.Guacaole:
+			LoadPrice (10,GameSetting.R7_GuacaoleUp);
+			GameSetting.R7_PriceGuacaole = Price;
+			break;
+		case Function.Chilli:
+			LoadPrice (11,GameSetting.R7_PriceChilli);
+			GameSetting.R7_PriceChilli = Price;
+			break;
+		case Function.Yorgurt:
+			LoadPrice (12,GameSetting.R7_YorgurtUp);
+			GameSetting.R7_PriceYorgurt = Price;
+			break;
+		case Function.Soda:
+			LoadPrice (13,GameSetting.R7_Soda2Up);
+			GameSetting.R7_PriceSoda2 = Price;
+			break;
+		case Function.Nacho:
+			LoadPrice (14,GameSetting.R7_NachoUp);
+			GameSetting.R7_PriceNacho = Price;
+			break;
+		}
+	}
+	
+	protected GameManage _manage;
+	protected GameManage Manage { get {
+			if (_manage == null) {
+				_manage = GameObject.FindGameObjectWithTag("GameController").GetComponent<GameManage>();
+			}
+			return _manage;
+		}
+	}
+	
+	
+	public void OnPointerDown(PointerEventData eventData){
+		switch(FoodID){
+		case Function.MachineNacho:
+				if(GameSetting.R7_MachineNachoUp == 1 && Manage.StateMachine ["Machine"] == 0 && Manage.List_Fried["Fried0"] == 0){
+					ClickPotato();
+					
+				}else if(GameSetting.R7_MachineNachoUp == 2 && Manage.StateMachine ["Machine"] == 0){
+					if(Manage.List_Fried["Fried0"] == 0 || Manage.List_Fried["Fried1"] == 0){
+						ClickPotato();
+					}
+				}else if(GameSetting.R7_MachineNachoUp == 3 && Manage.StateMachine ["Machine"] == 0){
+					if(Manage.List_Fried["Fried0"] == 0 || Manage.List_Fried["Fried1"] == 0 || Manage.List_Fried["Fried2"] == 0)
+					{
+						ClickPotato();
+					}
+				}
+				SoundManager.instance.Sound_TapFood();
+			break;
+		case Function.Dish:
+			int FoodDishSetUp = 0;
+			if (FoodDishSetUp == 0) {
+				if (GameSetting.FoodID2 > 0) {
+					for (int i = 0; i < GameSetting.Dish_Hotdog_Num; i++) {
+						if (Manage.SetState_ListDish_Hotdog ["Hotdog" + i] == 0) {
+							Manage.SetState_ListDish_Hotdog ["Hotdog" + i] = 1;
+							Manage.Hotdog [i].gameObject.SetActive (true);
+							Manage.Hotdog[i].sprite = Resources.Load<Sprite>("Downloaded Map2/Restaurant7/dish");
+							LeanTween.scale(Manage.ListDish_Hotdog[i].gameObject,new Vector3(1.2f,1.1f,1f),0.3f).setEase(LeanTweenType.easeOutQuad).setOnComplete(()=>{
+								LeanTween.scale(Manage.ListDish_Hotdog[i].gameObject,Vector3.one,0.3f).setEase(LeanTweenType.easeInQuad);
+							});
+							SoundManager.instance.Sound_Dish();
+							break;
+						}
+
+					}
+					
+				}
+			}
+			if(TutorialRes7.isTutorial && TutorialRes7.CurrentStep == 0)
+			{
+				TutorialRes7.instance.SetStep(1);
+			}else if(TutorialRes7.isTutorial && TutorialRes7.CurrentStep == 8)
+			{
+				TutorialRes7.instance.SetStep(9);
+			}
+			break;
+		case Function.Dish2:
+			int FoodDishSetUp2 = 0;
+
+				for (int i = 0; i < GameSetting.Dish_Bugger_Num; i++) {	
+					if(TutorialRes7.isTutorial && TutorialRes7.CurrentStep == 8)
+					{
+						break;
+					}
+					if (Manage.SetState_ListDish_Bugger ["Bugger" + i] == 0) {
+						Manage.SetState_ListDish_Bugger ["Bugger" + i] = 1;
+						Manage.Bugger [i].gameObject.SetActive (true);
+						Manage.Bugger[i].sprite = Resources.Load<Sprite>("Downloaded Map2/Restaurant7/dish_burrito");
+						LeanTween.scale(Manage.ListDish_Bugger[i].gameObject,new Vector3(1.2f,1.1f,1f),0.3f).setEase(LeanTweenType.easeOutQuad).setOnComplete(()=>{
+							LeanTween.scale(Manage.ListDish_Bugger[i].gameObject,Vector3.one,0.3f).setEase(LeanTweenType.easeInQuad);
+						});
+						FoodDishSetUp2 = 1;
+						SoundManager.instance.Sound_Dish();
+						break;
+					}
+				}
+
+			if(TutorialRes7.isTutorial && TutorialRes7.CurrentStep == 0)
+			{
+				TutorialRes7.instance.SetStep(1);
+			}else if(TutorialRes7.isTutorial && TutorialRes7.CurrentStep == 8)
+			{
+				TutorialRes7.instance.SetStep(9);
+			}
+			break;
+			
+		case Function.Burrito:
+				for(int i = 0; i < GameSetting.Round_Pan_Num; i++){
+					if(Manage.SetState_Round_Pan ["Meat" + i] == 0){
+						Manage.SetState_Round_Pan ["Meat" + i] = 1;					
+						Manage.Meat [i].gameObject.SetActive (true);
+						GameObject _bubble = (GameObject)Instantiate (Resources.Load ("cookingSmoke") as GameObject);
+						_bubble.transform.SetParent(Manage.Meat[i].transform);
+						_bubble.transform.localPosition = Vector3.zero;
+						_bubble.transform.localScale = Vector3.one;
+						Manage.Meat[i].sprite = Resources.Load<Sprite>("Downloaded Map2/Restaurant7/burrito_1");
+						Manage.Clock_Round[i].SetActive(true);	
+						if(!TutorialRes7.isTutorial)
+							Manage.Clock_Round[i].transform.localScale = Vector3.zero;
+						SoundManager.instance.Sound_TapFood();
+						LeanTween.scale(Manage.Clock_Round[i],Vector3.one,0.2f).setEase(LeanTweenType.easeOutQuad).setOnComplete(()=>{
+							
+						});
+						
+						Manage.Clock_Round[i].GetComponent<TimeCooking7>()._timeNum = GameSetting.R7_TimeBurrito;
+						if(GameConstan.fastCooking == true)
+						{
+							Manage.Clock_Round[i].GetComponent<TimeCooking7>()._timeNum = GameSetting.R7_TimeBurrito/2;
+						}
+						
+					break;
+				}
+			}
+			if(TutorialRes7.isTutorial)
+			{
+				TutorialRes7.instance.SetStep(2);
+			}
+			break;
+		case Function.Taco:
+				for(int i=0;i<GameSetting.Dish_Hotdog_Num;i++){
+					if(Manage.SetState_ListDish_Hotdog ["Hotdog" + i]==1){
+						Manage.SetState_ListDish_Hotdog ["Hotdog" + i]=2;
+						Manage.Hotdog [i].gameObject.SetActive (true);
+						Manage.Hotdog[i].sprite = Resources.Load<Sprite>("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_TacoUp+"/taco_0");
+						LeanTween.scale(Manage.ListDish_Hotdog[i].gameObject,new Vector3(1.2f,1.1f,1f),0.3f).setEase(LeanTweenType.easeOutQuad).setOnComplete(()=>{
+							LeanTween.scale(Manage.ListDish_Hotdog[i].gameObject,Vector3.one,0.3f).setEase(LeanTweenType.easeInQuad);
+						});
+						SoundManager.instance.Sound_TapFood();
+						break;
+					}
+				}
+			if(TutorialRes7.isTutorial)
+			{
+			TutorialRes7.instance.SetStep(10);
+			}
+			break;
+		case Function.Cheese:
+				for(int i = 0; i < GameSetting.Round_Pan_Num; i++){
+					if(Manage.SetState_Round_Pan ["Meat" + i] == 1 && Manage.Round_Pan [i].GetComponent<DragButton7>().BurritoComplete == true){
+						Manage.SetState_Round_Pan ["Meat" + i] = 2;
+						
+						Manage.Meat [i].gameObject.SetActive (true);
+						Manage.Meat [i].GetComponent<Animator> ().enabled = true;
+						Manage.Meat [i].GetComponent<Animator> ().SetTrigger ("CookBurrito");
+						
+						Manage.Clock_Round[i].SetActive(false);	
+						Manage.Clock_Round[i].SetActive(true);
+						SoundManager.instance.Sound_Cheese();	
+						LeanTween.scale(Manage.Clock_Round[i],Vector3.one,0.2f).setEase(LeanTweenType.easeOutQuad).setOnComplete(()=>{
+							
+						});
+
+						Manage.Clock_Round[i].GetComponent<TimeCooking7>()._timeNum = 3;
+						
+						break;
+					}
+				}
+			if(TutorialRes7.isTutorial)
+			{
+				TutorialRes7.instance.SetStep(4);
+			}
+			break;
+		case Function.Meat:
+				for(int i = 0; i < GameSetting.Square_Pan_Num; i++){
+					if(Manage.SetState_Square_Pan ["Sausage" + i] == 0){
+						Manage.SetState_Square_Pan ["Sausage" + i] = 1;					
+						Manage.Sausage [i].gameObject.SetActive (true);
+	
+						GameObject _bubble = (GameObject)Instantiate (Resources.Load ("cookingSmoke") as GameObject);
+						_bubble.transform.SetParent(Manage.Sausage[i].transform);
+						_bubble.transform.localPosition = Vector3.zero;
+						_bubble.transform.localScale = Vector3.one;
+						Manage.Sausage[i].sprite = Resources.Load<Sprite>("Downloaded Map2/Restaurant7/meat_1");
+						
+						Manage.Clock_Square[i].SetActive(true);	
+						if(!TutorialRes7.isTutorial)
+							Manage.Clock_Square[i].transform.localScale = Vector3.zero;
+						LeanTween.scale(Manage.Clock_Square[i],Vector3.one,0.2f).setEase(LeanTweenType.easeOutQuad).setOnComplete(()=>{
+							
+						});
+						SoundManager.instance.Sound_Meat();
+						Manage.Clock_Square[i].GetComponent<TimeCooking7>()._timeNum = GameSetting.R7_TimeTaco;
+						if(GameConstan.fastCooking == true)
+						{
+							Manage.Clock_Square[i].GetComponent<TimeCooking7>()._timeNum = GameSetting.R7_TimeTaco/2;
+						}
+					break;
+				}
+			}
+			if(TutorialRes7.isTutorial)
+			{
+				TutorialRes7.instance.SetStep(11);
+			}
+			break;
+		case Function.PanMeat:
+			if(MeatCompletel == true){
+				for(int i = 0; i < GameSetting.Dish_Hotdog_Num; i++){
+					if(Manage.SetState_ListDish_Hotdog ["Hotdog" + i] == 2){
+						Manage.ListDish_Hotdog [i].GetComponent<DragOderFood7> ().idFood = 50007;
+						Manage.SetState_ListDish_Hotdog ["Hotdog" + i] = 3;
+						Manage.Hotdog [i].sprite = Resources.Load<Sprite>("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_TacoUp+"/taco_1");
+						MeatCompletel = false;
+						Destroy(Manage.Sausage [PanSucsageID].transform.FindChild("cookingSmoke(Clone)").gameObject);
+						Manage.Clock_Square [PanSucsageID].SetActive(false);
+						Manage.SetState_Square_Pan ["Sausage" + PanSucsageID] = 0;
+						Manage.Sausage [PanSucsageID].gameObject.SetActive (false);
+						LeanTween.scale(Manage.ListDish_Hotdog[i].gameObject,new Vector3(1.2f,1.1f,1f),0.3f).setEase(LeanTweenType.easeOutQuad).setOnComplete(()=>{
+							LeanTween.scale(Manage.ListDish_Hotdog[i].gameObject,Vector3.one,0.3f).setEase(LeanTweenType.easeInQuad);
+						});
+						SoundManager.instance.Sound_TapFood();
+						break;
+					}
+				}
+				if(TutorialRes7.isTutorial)
+				{
+					TutorialRes7.instance.SetStep(13);
+				}
+			}else if(burn){
+				
+				
+				GameSetting.Current_Coins -= 3;
+				if(GameSetting.Current_Coins <= 0)
+				{
+					GameSetting.Current_Coins = 0;
+				}
+				TopBar.instance.updateProcessXP(-3);
+				switch(GameSetting.isFinish){
+				case 1: case 2:	case 5:	case 6:	case 7:	case 8: case 9:	case 11:
+					TopBar.instance.txtCoins.text=GameSetting.Current_Coins+ "/" +GameSetting.STAR1;
+					break;
+				}
+				Manage.RecycleBin.GetComponent<Animator>().SetTrigger("Open");
+				SoundManager.instance.SoundRecycleBin();
+				SoundManager.instance.Sound_TapFood();
+				Destroy(Manage.Sausage [PanSucsageID].transform.FindChild("burnSmoke(Clone)").gameObject);
+				transform.FindChild("Meat").gameObject.SetActive(false);
+				Manage.SetState_Square_Pan ["Sausage" + PanSucsageID] = 0;
+				burn = false;
+				isBurnt = false;
+				ItemsRecycleBin = true;
+				if(GameSetting.isFinish == 7 || GameSetting.isFinish == 9 || GameSetting.isFinish == 12 || GameSetting.isFinish == 15){
+					GameLost.errorPlay = true;
+					Manage._gameLose.SetActive(true);
+				}
+			}
+			break;
+		case Function.PanBurrito:
+			if(CheeseComplete == true){
+				for(int i = 0; i < GameSetting.Dish_Bugger_Num; i++){
+					if(Manage.SetState_ListDish_Bugger ["Bugger" + i] == 1){
+						Manage.SetState_ListDish_Bugger ["Bugger" + i] = 2;
+						Manage.Bugger [i].gameObject.SetActive (true);
+						Manage.ListDish_Bugger [i].GetComponent<DragOderFood7> ().idFood = 50001;
+						Manage.Bugger [i].sprite = Resources.Load<Sprite>("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_BurritoUp+"/burrito_1");
+						CheeseComplete = false;
+						BurritoComplete = false;
+						Manage.Clock_Round [PanMeatID].SetActive(false);
+						Destroy(Manage.Meat [PanMeatID].transform.FindChild("cookingSmoke(Clone)").gameObject);
+						Manage.SetState_Round_Pan ["Meat" + PanMeatID] = 0;
+						Manage.Meat [PanMeatID].gameObject.SetActive (false);
+						LeanTween.scale(Manage.ListDish_Bugger[i].gameObject,new Vector3(1.2f,1.1f,1f),0.3f).setEase(LeanTweenType.easeOutQuad).setOnComplete(()=>{
+							LeanTween.scale(Manage.ListDish_Bugger[i].gameObject,Vector3.one,0.3f).setEase(LeanTweenType.easeInQuad);
+						});
+						SoundManager.instance.Sound_TapFood();
+						break;
+					}
+				}
+				if(TutorialRes7.isTutorial)
+				{
+				TutorialRes7.instance.SetStep(6);
+				}
+			}else if(burn){				
+				Manage.RecycleBin.GetComponent<Animator>().SetTrigger("Open");
+				SoundManager.instance.SoundRecycleBin();
+				SoundManager.instance.Sound_TapFood();
+				Destroy(Manage.Meat [PanMeatID].transform.FindChild("burnSmoke(Clone)").gameObject);
+				GameSetting.Current_Coins -= 3;
+				if(GameSetting.Current_Coins <= 0)
+				{
+					GameSetting.Current_Coins = 0;
+				}
+				TopBar.instance.updateProcessXP(-3);
+				switch(GameSetting.isFinish){
+				case 1: case 2:	case 5:	case 6:	case 7:	case 8: case 9:	case 11:
+					TopBar.instance.txtCoins.text=GameSetting.Current_Coins+ "/" +GameSetting.STAR1;
+					break;
+				}
+				transform.FindChild("Burrito").gameObject.SetActive(false);
+				Manage.SetState_Round_Pan ["Meat" + PanMeatID] = 0;
+				isBurnt = false;
+				burn = false;
+				ItemsRecycleBin = true;
+				if(GameSetting.isFinish == 7 || GameSetting.isFinish == 9 || GameSetting.isFinish == 12 || GameSetting.isFinish == 15){
+					GameLost.errorPlay = true;
+					Manage._gameLose.SetActive(true);
+				}
+			}
+			break;
+		
+		}
+
+
+	}
+	private void CokeUpgrade(){
+		if(FoodID == Function.Coke){
+			switch(GameSetting.CokeUp){
+			case 1:
+				Manage.Soda.SetActive(true);
+				Manage.ClockCoke.SetActive(true);
+				Manage.ClockCoke.GetComponent<TimeCooking7>()._timeNum = GameSetting.TimeSoda;
+				if(GameConstan.fastCooking == true)
+				{
+				Manage.ClockCoke.GetComponent<TimeCooking7>()._timeNum = GameSetting.TimeSoda/2f;
+				}
+			break;
+			case 2:
+					for(int i=0; i<2; i++){
+						Manage.ClockCokeUp1[i].SetActive(true);
+						Manage.ClockCokeUp1[i].GetComponent<TimeCooking7>()._timeNum = GameSetting.TimeSoda;
+						if(GameConstan.fastCooking == true)
+						{
+							Manage.ClockCokeUp1[i].GetComponent<TimeCooking7>()._timeNum = GameSetting.TimeSoda/2f;
+						}
+					}
+				break;
+			case 3:
+					for(int i=0; i<3; i++){
+						Manage.ClockCokeUp2[i].SetActive(true);
+						Manage.ClockCokeUp2[i].GetComponent<TimeCooking7>()._timeNum = GameSetting.TimeSoda;
+						if(GameConstan.fastCooking == true)
+						{
+							Manage.ClockCokeUp2[i].GetComponent<TimeCooking7>()._timeNum = GameSetting.TimeSoda/2f;
+						}
+					}
+				break;
+				
+			}
+		}
+	}
+	
+	void ClickPotato(){
+		Manage.StateMachine ["Machine"] = 1;
+		Manage.ClockMachine.SetActive(true);	
+		Manage.ClockMachine.transform.parent.FindChild("Machine"+"/cookingSmoke").gameObject.SetActive(true);
+		Manage.ClockMachine.GetComponent<TimeCooking7>()._timeNum = GameSetting.R7_TimeMachineNacho;
+		if(GameConstan.fastCooking == true)
+		{
+			Manage.ClockMachine.GetComponent<TimeCooking7>()._timeNum = GameSetting.R7_TimeMachineNacho/2;
+		}
+		
+	}
+
+
+	public void OnPointerExit (PointerEventData eventData){
+		
+	}
+
+}
