@@ -310,7 +310,7 @@ public class DragOderFood1 : MonoBehaviour, IPointerClickHandler
             case 11:
                 GameSetting.Current_Coins += this.PriceFood;
                 TopBar.instance.updateProgressCoin();
-                TopBar.instance.updateProcessXP((float) this.PriceFood);
+                TopBar.instance.updateProcessXP(this.PriceFood);
                 break;
 
             case 4:
@@ -318,7 +318,7 @@ public class DragOderFood1 : MonoBehaviour, IPointerClickHandler
             case 14:
                 GameSetting.Current_Gems++;
                 GameSetting.Current_Coins += this.PriceFood;
-                TopBar.instance.updateProcessXP((float) this.PriceFood);
+                TopBar.instance.updateProcessXP(this.PriceFood);
                 TopBar.instance.updateProgressGem();
                 break;
         }
@@ -334,7 +334,7 @@ public class DragOderFood1 : MonoBehaviour, IPointerClickHandler
             case 15:
                 GameSetting.Current_Heart++;
                 GameSetting.Current_Coins += this.PriceFood;
-                TopBar.instance.updateProcessXP((float) this.PriceFood);
+                TopBar.instance.updateProcessXP(this.PriceFood);
                 TopBar.instance.updateProgressHeart();
                 break;
         }
@@ -349,7 +349,7 @@ public class DragOderFood1 : MonoBehaviour, IPointerClickHandler
             case 13:
             case 15:
                 GameSetting.Current_Coins += this.PriceFood;
-                TopBar.instance.updateProcessXP((float) this.PriceFood);
+                TopBar.instance.updateProcessXP(this.PriceFood);
                 break;
         }
     }

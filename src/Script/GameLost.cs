@@ -3,7 +3,6 @@ using System.Collections;
 
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
-using UnityEngine.Purchasing;
 using System.Collections.Generic;
 using Facebook.Unity;
 

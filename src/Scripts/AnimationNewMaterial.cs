@@ -33,7 +33,7 @@ public class AnimationNewMaterial : MonoBehaviour {
 			}
 			break;
 		case 9:
-			if(dragB.FoodID == DragButton.Function.Dautay  && !PlayerPrefs.HasKey("OpenLectuce")){
+			if(dragB.FoodID == DragButton.Function.Lectuce  && !PlayerPrefs.HasKey("OpenLectuce")){
 				PlayerPrefs.SetInt("OpenLectuce",1);
 				StartCoroutine(AnimationStart());
 			}

@@ -70,12 +70,12 @@ public class TimeCooking : MonoBehaviour {
 		audio.Play ();
 	}
 	void Update () {
-		if (GameSetting._gameState != GameStateTutorial.State.Playing) {
+		if (GameSetting._gameState != GameSetting.GameState.isPlaying) {
 			audio.Pause ();
 		} else {
 			audio.UnPause ();
 		}
-		if (GameSetting._gameState == GameStateTutorial.State.Playing) {
+		if (GameSetting._gameState == GameSetting.GameState.isPlaying) {
 			_timeCook += Time.deltaTime;
 			imgClockFull.fillAmount += 1 / _timeNum * Time.deltaTime;
 			if (imgClockFull.fillAmount == 1) {
@@ -162,7 +162,7 @@ public class TimeCooking : MonoBehaviour {
 								gameObject.SetActive (false);
 								return;
 							}
-							if (GameSetting._gameState != GameStateTutorial.State.Playing) {
+							if (GameSetting._gameState != GameSetting.GameState.isPlaying) {
 								gameObject.SetActive (false);
 								return;
 							}
@@ -201,7 +201,7 @@ public class TimeCooking : MonoBehaviour {
 						}
 					} else if (_foodOption == FoodOption.Sucsage) {
 						if (ClickButton.SucsageComplete == true) {
-							if (GameSetting._gameState != GameStateTutorial.State.Playing) {
+							if (GameSetting._gameState != GameSetting.GameState.isPlaying) {
 								gameObject.SetActive (false);
 								return;
 							}

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Assets.Scripts.Utility;
 
 public class watchVideoForEarn : MonoBehaviour {
 	public Text textNumber;

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using Assets.Scripts.Utility;
 using System.Collections;
 public class TopBarMap : MonoBehaviour {
 	public static TopBarMap instance;

@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using Assets.Scripts.LeanTween;
-using Assets.Scripts.Utility;
 
 public class UpgradeManage : MonoBehaviour
 {

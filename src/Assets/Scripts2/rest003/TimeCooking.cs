@@ -88,7 +88,7 @@ public class TimeCooking3 : MonoBehaviour
 
 	void Update()
 	{
-        if (GameSetting._gameState != GameSetting.GameState.PlayGame)
+        if (GameSetting._gameState != GameSetting.GameState.isPlaying)
         {
             audio.Pause();
         }
@@ -96,7 +96,7 @@ public class TimeCooking3 : MonoBehaviour
         {
             audio.UnPause(); 
         }
-		if (GameSetting._gameState == GameSetting.GameState.PlayGame)
+		if (GameSetting._gameState == GameSetting.GameState.isPlaying)
 		{
             _timeCook += Time.deltaTime;
             imgClockFull.fillAmount +=  (1/ _timeNum)* Time.deltaTime;
@@ -168,7 +168,7 @@ public class TimeCooking3 : MonoBehaviour
 								if (TutorialRes3.isTutorial) {
 									return;
 								}
-								if (GameSetting._gameState != GameSetting.GameState.PlayGame) {
+								if (GameSetting._gameState != GameSetting.GameState.isPlaying) {
 									gameObject.SetActive (false);
 									return;
 								}
@@ -240,7 +240,7 @@ public class TimeCooking3 : MonoBehaviour
 									gameObject.SetActive (false);
 									return;
 								}
-								if (GameSetting._gameState != GameSetting.GameState.PlayGame) {
+								if (GameSetting._gameState != GameSetting.GameState.isPlaying) {
 									gameObject.SetActive (false);
 									return;
 								}

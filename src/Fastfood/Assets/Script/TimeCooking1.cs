@@ -78,12 +78,12 @@ public class TimeCooking1 : MonoBehaviour
 	}
 	void Update()
 	{
-		if (GameSetting._gameState != GameState.Play) {
+		if (GameSetting._gameState != GameSetting.GameState.isPlaying) {
 			audio.Pause ();
 		} else {
 			audio.UnPause();
 		}
-		if (GameSetting._gameState == GameState.Play) {
+		if (GameSetting._gameState == GameSetting.GameState.isPlaying) {
 			_timeCook += Time.deltaTime;
 			imgClockFull.fillAmount += 1f / _timeNum * Time.deltaTime;
 
@@ -173,7 +173,7 @@ public class TimeCooking1 : MonoBehaviour
                         {
                             return;
                         }
-                        if (GameSetting._gameState != GameState.Play)
+                        if (GameSetting._gameState != GameSetting.GameState.isPlaying)
                         {
                             gameObject.SetActive(false);
                             return;  
@@ -266,7 +266,7 @@ public class TimeCooking1 : MonoBehaviour
                         gameObject.SetActive(false);
                         return;
                     }
-                    if (GameSetting._gameState != GameState.Play)
+                    if (GameSetting._gameState != GameSetting.GameState.isPlaying)
                     {
                         gameObject.SetActive(false);
                         return;

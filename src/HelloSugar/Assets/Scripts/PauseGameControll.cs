@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
-using DG.Tweening;
 public class PauseGameControll : MonoBehaviour {
 
     public GameObject lostHeart;

@@ -8,8 +8,6 @@ using UnityEngine.SceneManagement;
 using System.IO;
 using UnityEngine.UI;
 using UnityEngine.Advertisements;
-using MobileNativePopups;
-using UnityEngine.Purchasing;
 
 public class LoadData : MonoBehaviour {
 

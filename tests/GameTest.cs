@@ -1,0 +1,33 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Each test plays on a fresh engine with its own copy of the game's data files and an empty PlayerPrefs store.
+public abstract class GameTest : IDisposable
+{
+	readonly string dir = Path.Combine(Path.GetTempPath(), "superchef-test-" + Guid.NewGuid().ToString("N"));
+
+	protected GameTest()
+	{
+		string assets = Path.Combine(dir, "Assets");
+		foreach (string file in Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "Assets"), "*", SearchOption.AllDirectories))
+		{
+			string copy = Path.Combine(assets, Path.GetRelativePath(Path.Combine(AppContext.BaseDirectory, "Assets"), file));
+			Directory.CreateDirectory(Path.GetDirectoryName(copy));
+			File.Copy(file, copy);
+		}
+		Environment.SetEnvironmentVariable("UNITY_DATA_PATH", assets);
+		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", Path.Combine(dir, "Persistent"));
+		Environment.SetEnvironmentVariable("UNITY_INTERNET", null);
+		EngineHost.Reset();
+		Scenes.Register();
+	}
+
+	public void Dispose()
+	{
+		Directory.Delete(dir, true);
+	}
+}
