@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -13,6 +14,7 @@ public static class Scenes
 		EngineHost.RegisterScene(Menu, "Menu", BuildMenu);
 		EngineHost.RegisterScene(Map, "SceneMap", BuildMap);
 		EngineHost.RegisterPrefab("Loading", BuildLoading);
+		EngineHost.RegisterPrefab("Prefab/Tutorial/TutorialMap", BuildTutorialMap);
 	}
 
 	public static GameObject Make(string name, Transform parent)
@@ -25,6 +27,21 @@ public static class Scenes
 	public static T Make<T>(string name, Transform parent) where T : Component
 	{
 		return Make(name, parent).AddComponent<T>();
+	}
+
+	// Gives each unset object field of the component (a scene's reference) a new child holding what the field needs.
+	public static T Wire<T>(T c) where T : Component
+	{
+		for (Type t = c.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
+			foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+			{
+				if (f.GetValue(c) != null || !(f.IsPublic || f.IsDefined(typeof(SerializeField), false))) continue;
+				if (f.FieldType == typeof(GameObject)) f.SetValue(c, Make(f.Name, c.transform));
+				else if (f.FieldType == typeof(Transform)) f.SetValue(c, Make(f.Name, c.transform).transform);
+				else if (typeof(Component).IsAssignableFrom(f.FieldType) && f.FieldType.Assembly == typeof(GameObject).Assembly)
+					f.SetValue(c, Make(f.Name, c.transform).AddComponent(f.FieldType));
+			}
+		return c;
 	}
 
 	static void BuildMenu()
@@ -65,26 +82,13 @@ public static class Scenes
 		map.textMission = Make<Text>("Missions", canvas.transform);
 		map.audioMap = canvas.AddComponent<AudioSource>();
 		map.audioWave = canvas.AddComponent<AudioSource>();
-		map.levelScreen = Make("LevelScreen", canvas.transform);
-		map.levelScreen.SetActive(false);
 
 		LoadData load = canvas.AddComponent<LoadData>();
 		load.MAP_NR = 1;
 		load.grid = Make("Grid", canvas.transform);
 		load.Drag_Level = new DragSelectLevel[160];
-		for (int i = 0; i < load.Drag_Level.Length; i++)
-		{
-			GameObject button = Make("Level" + (i + 1), load.grid.transform);
-			button.AddComponent<Button>();
-			GameObject texts = Make("Texts", button.transform);
-			Make<Text>("TextLock", texts.transform);
-			Make<Text>("TextUnlock", texts.transform);
-			DragSelectLevel level = button.AddComponent<DragSelectLevel>();
-			level.idLevel = i + 1;
-			level.imageButton = button.AddComponent<Image>();
-			level.star = Make<Image>("Star", button.transform);
-			load.Drag_Level[i] = level;
-		}
+		for (int i = 0; i < load.Drag_Level.Length; i++) load.Drag_Level[i] = LevelButton(load.grid.transform, i + 1);
+		map.levelScreen = BuildLevelScreen(canvas.transform);
 
 		TopBarMap top = Make<TopBarMap>("TopBarMap", canvas.transform);
 		top.txtCoins = Make<Text>("Coins", top.transform);
@@ -106,6 +110,54 @@ public static class Scenes
 		top.coinPopup = Popup("CoinPopup", canvas.transform);
 		top.gemPopup = Popup("GemPopup", canvas.transform);
 		top.DelayTimePopup = Popup("DelayTimePopup", canvas.transform);
+	}
+
+	static DragSelectLevel LevelButton(Transform parent, int id)
+	{
+		GameObject button = Make("Level" + id, parent);
+		button.AddComponent<Button>();
+		GameObject texts = Make("Texts", button.transform);
+		Make<Text>("TextLock", texts.transform);
+		Make<Text>("TextUnlock", texts.transform);
+		DragSelectLevel level = button.AddComponent<DragSelectLevel>();
+		level.idLevel = id;
+		level.imageButton = button.AddComponent<Image>();
+		level.star = Make<Image>("Star", button.transform);
+		return level;
+	}
+
+	// The level popup: the chosen level's goal and stars, and Play.
+	static GameObject BuildLevelScreen(Transform parent)
+	{
+		GameObject go = Popup("LevelScreen", parent);
+		LevelScreen screen = go.AddComponent<LevelScreen>();
+		screen.audio = go.AddComponent<AudioSource>();
+		screen.star = new GameObject[3];
+		GameObject[] wave = new GameObject[3];
+		for (int i = 0; i < 3; i++)
+		{
+			screen.star[i] = Make<Image>("Star" + i, go.transform).gameObject;
+			wave[i] = Make("Wave" + i, go.transform);
+		}
+		EngineHost.SetField(screen, "wave", wave);
+		screen._FBFunctions = Make("FBFunctions", go.transform);
+		screen._FBFunctions.AddComponent<GS.FBManager>();
+		Wire(screen);
+		Make<Button>("Play", go.transform).onClick.AddListener(screen.Play);
+		return go;
+	}
+
+	// The map tutorial: ten steps; steps 1 and 2 hold their own buttons for levels 1 and 2.
+	static GameObject BuildTutorialMap()
+	{
+		TutorialMap tutorial = Make<TutorialMap>("TutorialMap", null);
+		tutorial.Tutorial = new GameObject[10];
+		for (int i = 0; i < tutorial.Tutorial.Length; i++)
+		{
+			tutorial.Tutorial[i] = Popup("Step" + i, tutorial.transform);
+			if (i == 1 || i == 2) LevelButton(tutorial.Tutorial[i].transform, i);
+		}
+		return tutorial.gameObject;
 	}
 
 	static GameObject Popup(string name, Transform parent)

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -23,7 +24,20 @@ public abstract class GameTest : IDisposable
 		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", Path.Combine(dir, "Persistent"));
 		Environment.SetEnvironmentVariable("UNITY_INTERNET", null);
 		EngineHost.Reset();
+		ResetStatics(typeof(GameManage).Assembly);
 		Scenes.Register();
+	}
+
+	// The game's static fields as a new process has them: defaults, then the static initializers.
+	static void ResetStatics(Assembly game)
+	{
+		foreach (Type t in game.GetTypes())
+		{
+			if (t.IsGenericTypeDefinition) continue;
+			foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+			if (t.TypeInitializer != null) t.TypeInitializer.Invoke(null, null);
+		}
 	}
 
 	public void Dispose()

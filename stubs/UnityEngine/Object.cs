@@ -348,7 +348,7 @@ namespace UnityEngine
 			return new Vector3(Div(v.x, s.x), Div(v.y, s.y), Div(v.z, s.z));
 		}
 
-		public void Translate(Vector3 translation) { localPosition += localRotation * translation; }
+		public void Translate(Vector3 translation) { position = position + rotation * translation; }
 
 		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
 
