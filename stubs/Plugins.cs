@@ -1,6 +1,6 @@
 // Stand-ins for the game's mobile plug-ins, which can't run here:
 // - UnityEngine.Advertisements (Unity Ads): a shown video is reported as watched to its result callback;
-//   every ad shown is recorded.
+//   every ad shown is recorded; offline none is shown and the result is Failed.
 // - Internet Reachability Verifier (InternetReachabilityVerifier, SkeletonIRVExample.HasInternet): answers
 //   from the setting UNITY_INTERNET ("offline" means no connection; online otherwise).
 // - TheNextFlow Mobile Native Popups: prints the dialog and keeps it open until the host presses one of its
@@ -24,11 +24,12 @@ namespace UnityEngine.Advertisements
 		// The placements of the ads shown, in order.
 		public static readonly List<string> Shown = new List<string>();
 
+		// Offline no ad can load: nothing is shown and the result is Failed.
 		public static void Show(string placementId, ShowOptions options)
 		{
-			Shown.Add(placementId);
-			Debug.Log("Ad shown: " + placementId);
-			if (options != null && options.resultCallback != null) options.resultCallback(ShowResult.Finished);
+			bool online = SkeletonIRVExample.HasInternet();
+			if (online) { Shown.Add(placementId); Debug.Log("Ad shown: " + placementId); }
+			if (options != null && options.resultCallback != null) options.resultCallback(online ? ShowResult.Finished : ShowResult.Failed);
 		}
 	}
 }
@@ -41,6 +42,8 @@ namespace TheNextFlow.UnityPlugins
 
 		// The message of the dialog on screen; null when none is open.
 		public static string OpenMessage { get; private set; }
+
+		internal static void Clear() { buttons.Clear(); OpenMessage = null; }
 
 		public static void OpenAlertDialog(string title, string message, string cancel, Action onCancel)
 		{
