@@ -35,6 +35,11 @@ public class AdsC : MonoBehaviour
 
 	public void showReward()
 	{
+		if (!SkeletonIRVExample.HasInternet())
+		{
+			GameSetting.showNoInternetPopup();
+			return;
+		}
 		ShowOptions options = new ShowOptions();
 		options.resultCallback = HandleShowResult;
 		Advertisement.Show("rewardedVideo", options);
