@@ -1,6 +1,7 @@
 // Stand-in for the Facebook SDK (Facebook.Unity, Facebook.MiniJSON): a sign-in service is not rebuilt. Init
 // completes; a login signs in one local player, named by FACEBOOK_PLAYER_NAME (else "Player"); FB.API keeps
-// the scores posted during the run and answers reads from them; app requests and app events are recorded.
+// the scores posted during the run and answers reads from them and from the pages the host says the player
+// likes; app requests and app events are recorded.
 // Nothing reaches a network. The JSON helpers hand on to System.Text.Json.
 using System;
 using System.Collections.Generic;
@@ -68,7 +69,10 @@ namespace Facebook.Unity
 	public static class FB
 	{
 		public const string PlayerId = "1000";
-		static readonly Dictionary<string, int> scores = new Dictionary<string, int>();
+
+		// The scores posted during the run, by player id; the ids of the pages the player likes (set by the host).
+		public static readonly Dictionary<string, int> Scores = new Dictionary<string, int>();
+		public static readonly List<string> Likes = new List<string>();
 
 		// What the game sent: app requests (their messages) and app events (their names).
 		public static readonly List<string> AppRequests = new List<string>();
@@ -87,7 +91,7 @@ namespace Facebook.Unity
 		{
 			IsInitialized = false;
 			AccessToken.CurrentAccessToken = null;
-			scores.Clear(); AppRequests.Clear(); AppEvents.Clear();
+			Scores.Clear(); Likes.Clear(); AppRequests.Clear(); AppEvents.Clear();
 		}
 
 		public static void Init(InitDelegate onInitComplete) { IsInitialized = true; if (onInitComplete != null) onInitComplete(); }
@@ -118,13 +122,13 @@ namespace Facebook.Unity
 			if (!IsLoggedIn) r.Error = "not logged in";
 			else if (method == HttpMethod.POST && path == "/me/scores")
 			{
-				scores[PlayerId] = int.Parse(formData["score"]);
+				Scores[PlayerId] = int.Parse(formData["score"]);
 				data["success"] = true;
 			}
 			else if (path.EndsWith("/scores"))
 			{
 				List<object> list = new List<object>();
-				foreach (KeyValuePair<string, int> s in scores)
+				foreach (KeyValuePair<string, int> s in Scores)
 				{
 					Dictionary<string, object> user = new Dictionary<string, object>();
 					user["id"] = s.Key;
@@ -138,7 +142,12 @@ namespace Facebook.Unity
 			}
 			else if (path.EndsWith("/picture")) r.Texture = new Texture2D(128, 128);
 			else if (path == "/me") { data["id"] = PlayerId; data["name"] = PlayerName; }
-			else if (path == "/me/likes") data["data"] = new List<object>();
+			else if (path == "/me/likes")
+			{
+				List<object> pages = new List<object>();
+				foreach (string id in Likes) { Dictionary<string, object> page = new Dictionary<string, object>(); page["id"] = id; pages.Add(page); }
+				data["data"] = pages;
+			}
 			else r.Error = "unknown request " + query;
 			r.RawResult = Utilities.ToJson(data);
 			if (callback != null) callback(r);

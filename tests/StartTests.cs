@@ -4,7 +4,7 @@ using Xunit;
 
 public class StartTests : GameTest
 {
-	static DragSelectLevel[] OpenMap()
+	internal static DragSelectLevel[] OpenMap()
 	{
 		EngineHost.LoadScene(Scenes.Menu);
 		EngineHost.Steps(5, 0.1f);

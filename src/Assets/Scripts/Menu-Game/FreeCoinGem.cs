@@ -228,6 +228,7 @@ public class FreeCoinGem : MonoBehaviour {
 			reWardPopUp.SetActive(true);
 			PlayerPrefs.SetInt ("FBLogin", 1);
             PlayerPrefs.SetInt("FBLoggedIn", 1);
+            PlayerPrefs.SetInt("isLoginFB", 1);
             DisableButton (connectFBButton);
         }
 		else
