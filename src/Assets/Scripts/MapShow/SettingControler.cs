@@ -102,7 +102,7 @@ public class SettingControler : MonoBehaviour
 
 
         Dictionary<string, string> queryParam = new Dictionary<string, string>();
-        queryParam.Add("score", "7");
+        queryParam.Add("score", GameConstan.GetCoin().ToString());
 
 
         FB.API("/me/scores", HttpMethod.POST, r =>
