@@ -1,7 +1,6 @@
 using System;
 using System.Reflection;
 using UnityEngine;
-using UnityEngine.UI;
 
 // The host's wiring shared by the Facebook, settings, rating and reset tests: popups made closed (their scripts
 // wake when opened), the engine-typed fields a scene sets filled with child objects named after them, the free
