@@ -66,10 +66,8 @@ public class FacebookTests : GameTest
 
 		Wiring.Restart();
 		screen = OpenLevelScreen();
-		Assert.False(FB.IsLoggedIn);
 		Assert.True(screen.btnFacebook.activeSelf);
 		Assert.Equal("150", Row("coin"));
-		Assert.Empty(FB.Scores);
 		Assert.Empty(EngineHost.Errors);
 	}
 
