@@ -289,7 +289,7 @@ public class DragProductUpgrade1 : MonoBehaviour, IPointerDownHandler
             case Product_Type1.Burrito:
                 if (!PlayerPrefs.HasKey("BurritoUp"))
                 {
-                    PlayerPrefs.SetInt("BurritoUp", GameSetting.BurgerUp);
+                    PlayerPrefs.SetInt("BurritoUp", GameSetting.BurritoUp);
                 }
                 else
                 {
@@ -341,7 +341,7 @@ public class DragProductUpgrade1 : MonoBehaviour, IPointerDownHandler
                 }
                 else
                 {
-                    GameSetting.HotdogUp = PlayerPrefs.GetInt("TacoUp");
+                    GameSetting.TacoUp = PlayerPrefs.GetInt("TacoUp");
                 }
 
                 for (int i = 0; i < 3; i++)
@@ -388,12 +388,12 @@ public class DragProductUpgrade1 : MonoBehaviour, IPointerDownHandler
                 }
                 else
                 {
-                    GameSetting.MeatUp = PlayerPrefs.GetInt("Meat2Up");
+                    GameSetting.Meat2Up = PlayerPrefs.GetInt("Meat2Up");
                 }
 
                 for (int i = 0; i < 3; i++)
                 {
-                    if (i == GameSetting.MeatUp - 1)
+                    if (i == GameSetting.Meat2Up - 1)
                     {
                         MeatLv[i].SetActive(true);
                     }
@@ -403,9 +403,9 @@ public class DragProductUpgrade1 : MonoBehaviour, IPointerDownHandler
                     }
                 }
 
-                if (GameSetting.MeatUp < 3)
+                if (GameSetting.Meat2Up < 3)
                 {
-                    LoadInfo(idProduct, GameSetting.MeatUp + 1);
+                    LoadInfo(idProduct, GameSetting.Meat2Up + 1);
                     if (priceGem > 0)
                     {
                         txtPriceCoin.text = price.ToString();
@@ -434,12 +434,12 @@ public class DragProductUpgrade1 : MonoBehaviour, IPointerDownHandler
                 }
                 else
                 {
-                    GameSetting.CheeseUp = PlayerPrefs.GetInt("Cheese2Up");
+                    GameSetting.Cheese2Up = PlayerPrefs.GetInt("Cheese2Up");
                 }
 
                 for (int i = 0; i < 3; i++)
                 {
-                    if (i == GameSetting.CheeseUp - 1)
+                    if (i == GameSetting.Cheese2Up - 1)
                     {
                         CheeseLv[i].SetActive(true);
                     }
@@ -449,9 +449,9 @@ public class DragProductUpgrade1 : MonoBehaviour, IPointerDownHandler
                     }
                 }
 
-                if (GameSetting.CheeseUp < 3)
+                if (GameSetting.Cheese2Up < 3)
                 {
-                    LoadInfo(idProduct, GameSetting.CheeseUp + 1);
+                    LoadInfo(idProduct, GameSetting.Cheese2Up + 1);
                     if (priceGem > 0)
                     {
                         txtPriceCoin.text = price.ToString();

@@ -285,7 +285,7 @@ public class DragProductUpgrade3 : MonoBehaviour,IPointerDownHandler{
 				PlayerPrefs.SetInt("R3_TacoUp",GameSetting.R3_TacoUp);
 			}else
 			{
-				GameSetting.HotdogUp=PlayerPrefs.GetInt("R3_TacoUp");
+				GameSetting.R3_TacoUp=PlayerPrefs.GetInt("R3_TacoUp");
 			}
 			for(int i=0;i<3;i++)
 			{if(i<= GameSetting.R3_TacoUp-1)

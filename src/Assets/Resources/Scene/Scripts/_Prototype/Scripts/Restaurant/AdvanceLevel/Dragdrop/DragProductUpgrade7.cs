@@ -241,7 +241,7 @@ public class DragProductUpgrade7 : MonoBehaviour, UnityEngine.EventSystems.IPoin
 			}
 			else
 			{
-				GameSetting.HotdogUp = PlayerPrefs.GetInt("R7_TacoUp");
+				GameSetting.R7_TacoUp = PlayerPrefs.GetInt("R7_TacoUp");
 			}
 			for (int i = 0; i < 3; i++) {
 				if (i <= (GameSetting.R7_TacoUp - 1)) {
