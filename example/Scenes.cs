@@ -144,6 +144,7 @@ public static class Scenes
 		screen._FBFunctions.AddComponent<GS.FBManager>();
 		Wire(screen);
 		Make<Button>("Play", go.transform).onClick.AddListener(screen.Play);
+		Make<Button>("Close", go.transform).onClick.AddListener(screen.Closed);
 		return go;
 	}
 

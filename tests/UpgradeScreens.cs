@@ -6,7 +6,7 @@ using UnityEngine.UI;
 
 // The host's part for the kitchen-upgrade screens of restaurants 1, 2, 3, 6 and 7 (scenes 4, 5, 7, 15, 17): the top bar,
 // three items with the idProduct the screen gives them (a pan, a dish, a food), their popup with the coin and gem shops,
-// the first-upgrade tutorial and the back button; the starUpgrade prefab; and the map's level popup and map tutorial.
+// the first-upgrade tutorial and the back button; the starUpgrade prefab.
 public static class UpgradeScreens
 {
 	public static readonly int[] Scene = { 0, 4, 5, 7, 9, 13, 15, 17 };
@@ -68,14 +68,6 @@ public static class UpgradeScreens
 
 		TutorialUpgrade tutorial = Fill(Scenes.Make<TutorialUpgrade>("TutorialUpgrade", canvas.transform));
 		Scenes.Make<Button>("Finish", tutorial.transform).onClick.AddListener(tutorial.FinishTutorial);
-	}
-
-	// The map's level popup (LevelScreen) and the map tutorial, which the map of example/Scenes.cs leaves out; added once it has loaded.
-	public static void AddLevelScreen()
-	{
-		LevelScreen screen = Fill(MapController.instance.levelScreen.AddComponent<LevelScreen>());
-		Scenes.Make<Button>("Close", screen.transform).onClick.AddListener(screen.Closed);
-		Fill(Scenes.Make<TutorialMap>("TutorialMap", MapController.instance.transform));
 	}
 
 	static UnityAction Call(Component target, string method)

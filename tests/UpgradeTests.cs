@@ -33,7 +33,6 @@ public class UpgradeTests : GameTest, IDisposable
 	static void To(int scene)
 	{
 		Assert.True(EngineHost.StepUntil(() => SceneManager.GetActiveScene().buildIndex == scene, 10f, 0.1f));
-		if (scene == Scenes.Map) UpgradeScreens.AddLevelScreen();
 		EngineHost.Steps(5, 0.1f);
 	}
 
