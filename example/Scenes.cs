@@ -161,10 +161,16 @@ public static class Scenes
 		return tutorial.gameObject;
 	}
 
-	static GameObject Popup(string name, Transform parent)
+	// An object made closed: its scripts wake when it is opened.
+	public static GameObject Popup(string name, Transform parent)
 	{
 		GameObject go = Make(name, parent);
 		go.SetActive(false);
 		return go;
+	}
+
+	public static T Popup<T>(string name, Transform parent) where T : Component
+	{
+		return Popup(name, parent).AddComponent<T>();
 	}
 }

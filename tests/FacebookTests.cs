@@ -28,17 +28,17 @@ public class FacebookTests : GameTest
 			Scenes.Make<Image>("avaImage", Scenes.Make("ava", row.transform).transform);
 			return row;
 		});
-		LevelScreen screen = Wiring.Closed<LevelScreen>("LevelScreen", null);
-		FacebookManager board = Wiring.Closed<FacebookManager>("HighScores", screen.transform);
+		LevelScreen screen = Scenes.Popup<LevelScreen>("LevelScreen", null);
+		FacebookManager board = Scenes.Popup<FacebookManager>("HighScores", screen.transform);
 		GameObject list = Scenes.Make("ScrollView", board.transform);
 		content = Scenes.Make("Content", list.transform);
 		list.SetActive(false);
 		EngineHost.SetField(board, "scrollView", list);
-		screen.highScores = Wiring.Fill(board).gameObject;
+		screen.highScores = Scenes.Wire(board).gameObject;
 		screen._FBFunctions = Scenes.Make<GS.FBManager>("FBFunctions", screen.transform).gameObject;
 		screen.star = new GameObject[3];
 		for (int i = 0; i < 3; i++) screen.star[i] = Scenes.Make<Image>("Star" + i, screen.transform).gameObject;
-		Wiring.Fill(screen).gameObject.SetActive(true);
+		Scenes.Wire(screen).gameObject.SetActive(true);
 		EngineHost.Steps(10, 0.1f);
 		return screen;
 	}

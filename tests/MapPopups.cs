@@ -40,14 +40,14 @@ public class MapPopups
 		buyHeart._levelScreenOpen = MapController.instance.levelScreen;
 		watchHeart = buyHeart.watchVideoForHeart = Btn("Watch", buyHeart.transform, buyHeart.watchAndPlay);
 		buyHearts = Btn("Buy", buyHeart.transform, buyHeart.Buy1Heart);
-		buyHeart.RewardHeartPopUp = Popup("HeartReward", canvas);
+		buyHeart.RewardHeartPopUp = Scenes.Popup("HeartReward", canvas);
 		heartReward = buyHeart.RewardHeartPopUp.AddComponent<watchVideoForEarn>();
 		heartReward.textNumber = Scenes.Make<Text>("Number", heartReward.transform);
 		heartReward.iconGem = Scenes.Make("Gem", heartReward.transform);
 		heartReward.iconHeart = Scenes.Make("Heart", heartReward.transform);
 		closeHeartReward = Btn("Close", heartReward.transform, heartReward.ClosedPopup);
 
-		free = Popup("FreeCoinGem", canvas).AddComponent<FreeCoinGem>();
+		free = Scenes.Popup("FreeCoinGem", canvas).AddComponent<FreeCoinGem>();
 		free.gemImage = Scenes.Make<Image>("GemImage", free.transform);
 		free.coinImage = Scenes.Make<Image>("CoinImage", free.transform);
 		free.BgGem = Scenes.Make<Image>("BgGem", free.transform);
@@ -58,18 +58,18 @@ public class MapPopups
 		coinTab = Btn("CoinTab", free.transform, free.ChooseFreeCoin);
 		watchCoin = free.watchVideoCoinButton = Btn("Watch", free.panelCoinFree.transform, free.watchVideoButton);
 		free.watchVideoGemButon = Btn("Watch", free.panelGemFree.transform, free.watchVideoButton);
-		free.reWardPopUp = Popup("FreeReward", canvas);
+		free.reWardPopUp = Scenes.Popup("FreeReward", canvas);
 		freeReward = free.reWardPopUp.AddComponent<RewardPopUp>();
 		freeReward.textNumber = Scenes.Make<Text>("Number", freeReward.transform);
 		freeReward.iconCoin = Scenes.Make("Coin", freeReward.transform);
 		freeReward.iconGem = Scenes.Make("Gem", freeReward.transform);
 		closeFreeReward = Btn("Close", freeReward.transform, freeReward.ClosedPopup);
 
-		watchAd = Popup("WatchAd", canvas).AddComponent<WatchAd>();
+		watchAd = Scenes.Popup("WatchAd", canvas).AddComponent<WatchAd>();
 		watchAd.WatchAdsPopup = top.WatchAdsPopup;
 		top.WatchAdsPopup.onClick.AddListener(() => watchAd.gameObject.SetActive(true));
 		watchGem = Btn("Watch", watchAd.transform, watchAd.WatchVideo);
-		watchAd.ReWardPopUp = Popup("GemReward", canvas);
+		watchAd.ReWardPopUp = Scenes.Popup("GemReward", canvas);
 		closeGemReward = Btn("Close", watchAd.ReWardPopUp.transform, watchAd.ReWardPopUp.AddComponent<reward1Gem>().ClosedPopup);
 
 		coinPlus = Btn("CoinPlus", top.transform, top.ShowCoinPopup);
@@ -79,7 +79,7 @@ public class MapPopups
 		gemShop = top.gemPopup.GetComponent<BuyCoinGem>();
 
 		Transform level = MapController.instance.levelScreen.transform;
-		BuyBoost buy = Popup("BuyNotFire", canvas).AddComponent<BuyBoost>();
+		BuyBoost buy = Scenes.Popup("BuyNotFire", canvas).AddComponent<BuyBoost>();
 		buy.kindBoost = "NotFire";
 		EngineHost.SetField(buy, "GemShop", top.gemPopup);
 		okNotFire = Btn("Ok", buy.transform, buy.ClickBuyBoost);
@@ -87,8 +87,8 @@ public class MapPopups
 		doubleCoin = Boost<BoostDoubleCoin>(level, null);
 		fastCook = Boost<BoostFastCook>(level, null);
 
-		boostShop = Popup("BoostShop", canvas);
-		info = Popup("InfoBoost", canvas).AddComponent<InfoBoost>();
+		boostShop = Scenes.Popup("BoostShop", canvas);
+		info = Scenes.Popup("InfoBoost", canvas).AddComponent<InfoBoost>();
 		info.title = Scenes.Make<Text>("Title", info.transform);
 		info.textContent = Scenes.Make<Text>("Content", info.transform);
 		for (KindBoost k = KindBoost.Boost1; k <= KindBoost.Boost3; k++)
@@ -102,7 +102,7 @@ public class MapPopups
 			item.buttonBuy = Btn("Buy", item.transform, item.ShowPopUpBuy).gameObject;
 			Btn("Info", item.transform, item.ShowInfo);
 		}
-		buyBoostShop = Popup("BuyBoostShop", canvas).AddComponent<BuyBoostShop>();
+		buyBoostShop = Scenes.Popup("BuyBoostShop", canvas).AddComponent<BuyBoostShop>();
 		buyBoostShop.kindBoost = KindBoost.Boost2;
 		buyBoostShop.cost = 5;
 		buyBoostShop.buyCoinGem = top.gemPopup;
@@ -110,7 +110,7 @@ public class MapPopups
 		buyBoostShop.itemBoost = items;
 		okBoostShop = Btn("Ok", buyBoostShop.transform, buyBoostShop.ButtonOk);
 
-		lives = Popup("BoostHeart", canvas).AddComponent<BoostShopControler>();
+		lives = Scenes.Popup("BoostHeart", canvas).AddComponent<BoostShopControler>();
 		lives.btnBuy = Scenes.Make("Buy", lives.transform);
 		lives.numberHeart = Scenes.Make<Text>("Number", lives.transform);
 	}
@@ -129,7 +129,7 @@ public class MapPopups
 	{
 		BuyCoinGem shop = popup.AddComponent<BuyCoinGem>();
 		shop.isGemPopup = gems;
-		shop.starterPack = Popup("StarterPack", popup.transform);
+		shop.starterPack = Scenes.Popup("StarterPack", popup.transform);
 		shop.starterPackBtn = Btn("StarterPackButton", popup.transform, shop.activeStarterPack).gameObject;
 		Button close = Btn("Close", popup.transform, shop.ClosedPopup);
 		close.onClick.AddListener(gems ? (UnityAction)shop.addMoreGem : shop.addMoreCoin);
@@ -154,12 +154,5 @@ public class MapPopups
 		b.gameObject.AddComponent<Image>();
 		b.onClick.AddListener(click);
 		return b;
-	}
-
-	static GameObject Popup(string name, Transform parent)
-	{
-		GameObject go = Scenes.Make(name, parent);
-		go.SetActive(false);
-		return go;
 	}
 }

@@ -12,7 +12,7 @@ public class RatingTests : GameTest
 		EngineHost.Step(0.1f);
 		GameSetting.Num_Levels = 1;
 		RatingManager.showRateStand = true;
-		GameManage level = Wiring.Closed<GameManage>("GameManage", null);
+		GameManage level = Scenes.Popup<GameManage>("GameManage", null);
 		List<int> offered = new List<int>();
 		for (int win = 1; win <= 10; win++)
 		{
@@ -32,7 +32,7 @@ public class RatingTests : GameTest
 	static void BuildReviewScene()
 	{
 		GameObject reviewBut = Scenes.Make<Button>("Review", null).gameObject;
-		MyReviewLink link = Wiring.Closed<MyReviewLink>("ReviewLink", null);
+		MyReviewLink link = Scenes.Popup<MyReviewLink>("ReviewLink", null);
 		link.reviewBut = reviewBut;
 		reviewBut.GetComponent<Button>().onClick.AddListener(() => link.gameObject.SetActive(true));
 		MyReviewHider hider = Scenes.Make<MyReviewHider>("ReviewHider", null);

@@ -6,7 +6,7 @@ public class SettingsTests : GameTest
 {
 	static SettingSoundMusic Slider(string name, Transform parent)
 	{
-		return Wiring.Fill(Scenes.Make<SettingSoundMusic>("Fill", Scenes.Make(name, parent).transform));
+		return Scenes.Wire(Scenes.Make<SettingSoundMusic>("Fill", Scenes.Make(name, parent).transform));
 	}
 
 	[Fact]
@@ -16,7 +16,7 @@ public class SettingsTests : GameTest
 		FreeCoinGem free = Wiring.FreeCoins();
 		EngineHost.Click(free.connectFBButton);
 		Wiring.TakeReward(free);
-		SettingControler settings = Wiring.Fill(Wiring.Closed<SettingControler>("Setting", null));
+		SettingControler settings = Scenes.Wire(Scenes.Popup<SettingControler>("Setting", null));
 		SettingSoundMusic sound = Slider("SliderSound", settings.transform), music = Slider("SliderMusic", settings.transform);
 		PlayerPrefs.SetInt("is_buy_starter_pack", 1);
 		settings.gameObject.SetActive(true);
