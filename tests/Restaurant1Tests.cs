@@ -58,16 +58,22 @@ public class Restaurant1Tests : GameTest
 		Assert.Empty(EngineHost.Errors);
 	}
 
+	// The three boosts chosen on the level screen are used up as the level starts, and act in it.
 	[Fact]
-	public void WithTheNoBurnBoostLeftMeatStaysDone()
+	public void ChosenBoostsAreUsedUpAndCookFastDoubleThePriceAndStopBurning()
 	{
 		GameConstan.AddNumberNotFire(1);
-		GameConstan.notFire = true;
+		GameConstan.AddNumberFastCook(1);
+		GameConstan.AddNumberDoubleCoin(1);
+		GameConstan.notFire = GameConstan.fastCooking = GameConstan.doubleCoin = true;
 		LevelHost.Play(1);
-		Assert.Equal(0, GameConstan.GetNumberNotFire());
+		Assert.Equal(0, GameConstan.GetNumberNotFire() + GameConstan.GetNumberFastCook() + GameConstan.GetNumberDoubleCoin());
+		Assert.Equal(2 * 3, GameSetting.PriceMeat);
 		LevelHost.Tap("btnMeat");
-		EngineHost.Steps(300, 0.1f);
+		Assert.Equal(GameSetting.TimeMeat / 2, Manage.Clock_Round[0].GetComponent<TimeCooking>()._timeNum);
+		EngineHost.Steps(40, 0.1f);
 		Assert.True(Pan(0).MeatCompletel);
+		EngineHost.Steps(200, 0.1f);
 		Assert.False(Pan(0).burn);
 	}
 
