@@ -116,6 +116,31 @@ public class Restaurant1Tests : GameTest
 	}
 
 	// A burger with only lettuce is on nobody's menu.
+	// Three dishes served within a second of each other make a combo.
+	[Fact]
+	public void ServesInQuickSuccessionMakeACombo()
+	{
+		UnityEngine.Random.InitState(3);
+		PlayerPrefs.SetInt("Pan1", 3);
+		PlayerPrefs.SetInt("Disk1", 3);
+		LevelHost.Play(1);
+		for (int i = 0; i < 3; i++) { LevelHost.Tap("btnBun"); LevelHost.Tap("btnMeat"); }
+		Assert.True(EngineHost.StepUntil(() => Pan(2).MeatCompletel, 10f, 0.1f));
+		for (int i = 0; i < 3; i++) EngineHost.PointerDown(Manage.Round_Pan[i]);
+		Assert.True(EngineHost.StepUntil(delegate
+		{
+			int wanted = 0;
+			foreach (PlayerController p in UnityEngine.Object.FindObjectsOfType<PlayerController>())
+				if (p.isOrder) wanted += Array.FindAll(p.idFood, id => id == 1).Length;
+			return wanted >= 3;
+		}, 60f, 0.1f));
+		foreach (GameObject dish in Manage.ListDish_Bugger) EngineHost.Click(dish);
+		ComboController combo = UnityEngine.Object.FindObjectOfType<ComboController>();
+		Assert.Equal(3, combo.numberCombo);
+		EngineHost.Steps(15, 0.1f);
+		Assert.Null(UnityEngine.Object.FindObjectOfType<ComboController>());
+	}
+
 	[Fact]
 	public void ADishNobodyOrderedServesNobodyAndTwoTapsBinIt()
 	{
