@@ -16,6 +16,14 @@ namespace UnityEngine.Events
 		public void RemoveListener(UnityAction call) { listeners.Remove(call); }
 		public void RemoveAllListeners() { listeners.Clear(); }
 		public void Invoke() { foreach (UnityAction a in listeners.ToArray()) a(); }
+
+		// Instantiate's copy: the listeners (Unity's persistent calls), each pointed by retarget at the copied objects.
+		internal UnityEvent Copy(Func<Delegate, Delegate> retarget)
+		{
+			UnityEvent copy = new UnityEvent();
+			foreach (UnityAction a in listeners) copy.listeners.Add((UnityAction)retarget(a));
+			return copy;
+		}
 	}
 }
 
