@@ -74,7 +74,7 @@ public static class Scenes
 		return loading;
 	}
 
-	// Map 1: a button for each of levels 1-160, the top bar and the map controller.
+	// Map 1: a button for each of levels 1-160, the top bar, the missions and the map controller.
 	static void BuildMap()
 	{
 		GameObject canvas = Make("Canvas", null);
@@ -89,6 +89,10 @@ public static class Scenes
 		load.Drag_Level = new DragSelectLevel[160];
 		for (int i = 0; i < load.Drag_Level.Length; i++) load.Drag_Level[i] = LevelButton(load.grid.transform, i + 1);
 		map.levelScreen = BuildLevelScreen(canvas.transform);
+		missionBtnController missions = Make<missionBtnController>("MissionButton", canvas.transform);
+		missions.gameObject.AddComponent<Button>().onClick.AddListener(missions.missonClick);
+		missions.misson = Missions(canvas.transform);
+		Make<Button>("Close", missions.misson.transform).onClick.AddListener(missions.ClosePopup);
 
 		TopBarMap top = Make<TopBarMap>("TopBarMap", canvas.transform);
 		top.txtCoins = Make<Text>("Coins", top.transform);
@@ -146,6 +150,24 @@ public static class Scenes
 		Make<Button>("Play", go.transform).onClick.AddListener(screen.Play);
 		Make<Button>("Close", go.transform).onClick.AddListener(screen.Closed);
 		return go;
+	}
+
+	// The missions popup (closed): its list and the row prefab, whose Claim claims the mission, then shows it done.
+	public static GameObject Missions(Transform parent)
+	{
+		MisionManage popup = Popup<MisionManage>("MissionPopup", parent);
+		popup._Grid = Make("Grid", popup.transform).transform;
+		popup._misson = EngineHost.RegisterPrefab("Mission", delegate
+		{
+			MissionInfo info = Wire(Make<MissionInfo>("Mission", null));
+			GameObject claim = info.btnClaim_On.gameObject, done = info.imgComplete.gameObject;
+			claim.SetActive(false);
+			done.SetActive(false);
+			info.btnClaim_On.onClick.AddListener(info.OnClick);
+			info.btnClaim_On.onClick.AddListener(delegate { claim.SetActive(false); done.SetActive(true); });
+			return info.gameObject;
+		});
+		return popup.gameObject;
 	}
 
 	// The map tutorial: ten steps; steps 1 and 2 hold their own buttons for levels 1 and 2.

@@ -48,6 +48,7 @@ public class GameLost : MonoBehaviour {
         FB.LogAppEvent("Lost_level", (float?)GameSetting.Num_Levels, parameters);
 
         GameConstan.AddHeart(-1);
+        GameConstan.UpdateMission(1, "LOSE");
         StartCoroutine(waitTime(0.5f));
         audio.volume = SettingSoundMusic.volumSound;
         int index = 0;

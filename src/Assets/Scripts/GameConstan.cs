@@ -1,4 +1,5 @@
 using UnityEngine;
+using Mono.Data.Sqlite;
 
 // The player's purse (coins, gems, hearts), boost stock and mission count, kept in PlayerPrefs under the keys
 // that TopBarMap, LostHeart and GameLost read and write, and the flags shared between screens.
@@ -109,6 +110,52 @@ public static class GameConstan
 	public static void setNumberMission(int number)
 	{
 		PlayerPrefs.SetInt("NumberMission", getNumberMission() + number);
+	}
+
+	// Adds num to the count of one kind of mission (SERVE, DRINK, SANDWICH, COINS, TIPS, LOSE, THROW), going on from the
+	// count the database holds; a mission that reaches its target is one more to claim.
+	public static void UpdateMission(long num, string kind)
+	{
+		long count = LoadData.instance.GetCurResult(kind);
+		switch (kind)
+		{
+		case "SERVE": _numberResultUpdate1 = count; break;
+		case "DRINK": _numberResultUpdate2 = count; break;
+		case "SANDWICH": _numberResultUpdate3 = count; break;
+		case "COINS": _numberResultUpdate4 = count; break;
+		case "TIPS": _numberResultUpdate5 = count; break;
+		case "LOSE": _numberResultUpdate6 = count; break;
+		case "THROW": _numberResultUpdate7 = count; break;
+		}
+		Database.update_missionCurResult(num, kind);
+		Database.ConnectDB();
+		SqliteCommand cmd = new SqliteCommand("SELECT NAME FROM MISSION WHERE IS_FINISH <> 1 AND CUR_RESULT >= FINISH_RESULT AND CONTENT LIKE '%' || @kind || '%'", Database._conn);
+		cmd.Parameters.AddWithValue("@kind", kind);
+		SqliteDataReader reader = cmd.ExecuteReader();
+		while (reader.Read())
+		{
+			if (!PlayerPrefs.HasKey(reader.GetString(0)))
+			{
+				isSaveSomeThing(reader.GetString(0));
+				setNumberMission(1);
+			}
+		}
+		reader.Close();
+		Database._conn.Close();
+	}
+
+	// A served order item: a drink, or a burger (restaurant 1) or burrito (the others).
+	public static void UpdateMissionFood(int idFood)
+	{
+		bool first = GameSetting.Num_Levels < 31;
+		if (idFood % 10000 == (first ? 8 : 12))
+		{
+			UpdateMission(1, "DRINK");
+		}
+		else if (idFood % 10000 >= 1 && idFood % 10000 <= (first ? 5 : 6))
+		{
+			UpdateMission(1, "SANDWICH");
+		}
 	}
 
 	public static void isSaveSomeThing(string key)

@@ -16,6 +16,7 @@ public class CoinsEffect : MonoBehaviour, IPointerDownHandler
 	{
 		SoundManager.instance.Sound_ClickCoin();
 		GameSetting.Current_Coins += bonus;
+		GameConstan.UpdateMission(1, "TIPS");
 		TopBar.instance.updateProgressCoin();
 		DestroyCoins();
 	}

@@ -17,6 +17,7 @@ public class PlayerController : MonoBehaviour {
 
 	/*biến restaurant 1*/
 	public int[] idFood; //order order số lượng food
+	private int[] orderFood;
 	public bool isOrder;
 	public bool isOrderDone;
 	public int Food_ID; //order food
@@ -663,6 +664,7 @@ public class PlayerController : MonoBehaviour {
 				}
 				#endregion
 				ShowOrder();
+				orderFood = (int[])idFood.Clone();
 				anim.SetBool("State1", true);
 				isOrder = true;
 				_OrderBanner.SetActive(true);
@@ -760,6 +762,7 @@ public class PlayerController : MonoBehaviour {
 					{
 						_target.GetComponent<ListOrder>().Coins.SetActive(true);
 						curr_custom += 1 ;
+						GameConstan.UpdateMission(1, "SERVE");
 						_target.GetComponent<ListOrder>().Coins.GetComponent<CoinsEffect>().bonus = bonus;
 
 						if (TutorialController.isTutorial && TutorialController.CurrentStep == 5)
@@ -818,6 +821,7 @@ public class PlayerController : MonoBehaviour {
 	//hàm xử lý khi Food ID được nhận từ Food ở Quầy
 	public void OrderSussuce(int idFood)
 	{
+		GameConstan.UpdateMissionFood(orderFood[idFood]);
 		StartCoroutine(CheckSussuce(idFood));
 	}
 

@@ -180,6 +180,7 @@ public class SoundManager : MonoBehaviour {
 	public void SoundRecycleBin()
 	{
 		StartCoroutine(PlaySoundRecycleBin());
+		GameConstan.UpdateMission(1, "THROW");
 	}
 	IEnumerator PlaySoundRecycleBin()
 	{

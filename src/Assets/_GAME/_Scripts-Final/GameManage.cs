@@ -134,6 +134,7 @@ public class GameManage : MonoBehaviour
 			_StateGame = false;
 			GameConstan.IsGameWin = false;
 			GameConstan.AddCoin (GameSetting.Current_Coins);
+			GameConstan.UpdateMission (GameSetting.Current_Coins, "COINS");
 			if (GameSetting.Num_Levels <= 160) {
 				loadingDay (this.transform.root, 3, 2);
 			}
