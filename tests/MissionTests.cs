@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Mono.Data.Sqlite;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 // Missions: the popup on the map and in a level, claiming, and the counts that playing advances.
@@ -126,6 +127,9 @@ public class MissionTests : GameTest
 		long served = 49 + tips;
 		Assert.Equal(new long[] { served, drinks, burgers, GameSetting.Current_Coins, tips, 0, 0 },
 			Array.ConvertAll(new[] { "Waiter", "Barman", "Cook", "Banker", "Charmer", "Loser", "Cleaner" }, Count));
+		Assert.True(EngineHost.StepUntil(() => SceneManager.GetActiveScene().buildIndex == Scenes.Map, 10f, 0.1f));
+		EngineHost.Steps(5, 0.1f);
+		Assert.True(Claimable(Open("Canvas/MissionButton")["Waiter"]));
 		Assert.Equal(1, GameConstan.getNumberMission());
 
 		EngineHost.Quit();

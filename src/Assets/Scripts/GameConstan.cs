@@ -1,5 +1,4 @@
 using UnityEngine;
-using Mono.Data.Sqlite;
 
 // The player's purse (coins, gems, hearts), boost stock and mission count, kept in PlayerPrefs under the keys
 // that TopBarMap, LostHeart and GameLost read and write, and the flags shared between screens.
@@ -113,7 +112,7 @@ public static class GameConstan
 	}
 
 	// Adds num to the count of one kind of mission (SERVE, DRINK, SANDWICH, COINS, TIPS, LOSE, THROW), going on from the
-	// count the database holds; a mission that reaches its target is one more to claim.
+	// count the database holds.
 	public static void UpdateMission(long num, string kind)
 	{
 		long count = LoadData.instance.GetCurResult(kind);
@@ -128,20 +127,6 @@ public static class GameConstan
 		case "THROW": _numberResultUpdate7 = count; break;
 		}
 		Database.update_missionCurResult(num, kind);
-		Database.ConnectDB();
-		SqliteCommand cmd = new SqliteCommand("SELECT NAME FROM MISSION WHERE IS_FINISH <> 1 AND CUR_RESULT >= FINISH_RESULT AND CONTENT LIKE '%' || @kind || '%'", Database._conn);
-		cmd.Parameters.AddWithValue("@kind", kind);
-		SqliteDataReader reader = cmd.ExecuteReader();
-		while (reader.Read())
-		{
-			if (!PlayerPrefs.HasKey(reader.GetString(0)))
-			{
-				isSaveSomeThing(reader.GetString(0));
-				setNumberMission(1);
-			}
-		}
-		reader.Close();
-		Database._conn.Close();
 	}
 
 	// A served order item: a drink, or a burger (restaurant 1) or burrito (the others).
