@@ -3,16 +3,17 @@ using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
-// The host's part for the first scenes: the objects that the menu (1) and world map (2) scenes hold, with the
+// The host's part for the first scenes: the objects that the menu (1) and world map (2, 11) scenes hold, with the
 // fields those scenes set, and the Loading prefab that every scene change shows.
 public static class Scenes
 {
-	public const int Menu = 1, Map = 2;
+	public const int Menu = 1, Map = 2, Map2 = 11;
 
 	public static void Register()
 	{
 		EngineHost.RegisterScene(Menu, "Menu", BuildMenu);
-		EngineHost.RegisterScene(Map, "SceneMap", BuildMap);
+		EngineHost.RegisterScene(Map, "SceneMap", delegate { BuildMap(1); });
+		EngineHost.RegisterScene(Map2, "Map2", delegate { BuildMap(2); });
 		EngineHost.RegisterPrefab("Loading", BuildLoading);
 		EngineHost.RegisterPrefab("Prefab/Tutorial/TutorialMap", BuildTutorialMap);
 	}
@@ -74,8 +75,9 @@ public static class Scenes
 		return loading;
 	}
 
-	// Map 1: a button for each of levels 1-160, the top bar and the map controller.
-	static void BuildMap()
+	// Map 1: a button for each of levels 1-160; map 2: for levels 1-280, as LoadData finds a level's button by its
+	// number on both; the top bar and the map controller.
+	static void BuildMap(int number)
 	{
 		GameObject canvas = Make("Canvas", null);
 		MapController map = canvas.AddComponent<MapController>();
@@ -84,9 +86,9 @@ public static class Scenes
 		map.audioWave = canvas.AddComponent<AudioSource>();
 
 		LoadData load = canvas.AddComponent<LoadData>();
-		load.MAP_NR = 1;
+		load.MAP_NR = number;
 		load.grid = Make("Grid", canvas.transform);
-		load.Drag_Level = new DragSelectLevel[160];
+		load.Drag_Level = new DragSelectLevel[number == 1 ? 160 : 280];
 		for (int i = 0; i < load.Drag_Level.Length; i++) load.Drag_Level[i] = LevelButton(load.grid.transform, i + 1);
 		map.levelScreen = BuildLevelScreen(canvas.transform);
 

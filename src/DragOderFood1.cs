@@ -209,6 +209,7 @@ public class DragOderFood1 : MonoBehaviour, IPointerClickHandler
 
                         case DragOderFood1.ListFood.Coke:
                             this.CaculatorCoins();
+                            this.idFood = 0;
                             break;
 
                         case DragOderFood1.ListFood.Nacho:

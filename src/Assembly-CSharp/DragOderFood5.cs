@@ -200,6 +200,7 @@ public class DragOderFood5 : MonoBehaviour, IPointerClickHandler {
                             case ListFood.Coke:
                                 {
                                     CaculatorCoins();
+                                    idFood = 0;
                                     break;
                                 }
                             case ListFood.Nacho:

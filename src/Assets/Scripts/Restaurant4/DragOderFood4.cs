@@ -164,6 +164,7 @@ public class DragOderFood4 : MonoBehaviour, IPointerClickHandler
                             break;
                         case ListFood.Coke:
                             CaculatorCoins();
+                            idFood = 0;
                             break;
                         case ListFood.Nacho:
                             CaculatorCoins();

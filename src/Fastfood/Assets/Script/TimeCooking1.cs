@@ -147,7 +147,7 @@ public class TimeCooking1 : MonoBehaviour
 	        else if(_foodOption == FoodOption.Coke)
 	        {
 			if (_timeCook >= _timeNum && !isDone) {
-				transform.GetComponentInParent<DragOderFood1> ().idFood = 8;
+				transform.GetComponentInParent<DragOderFood1> ().idFood = 12;
 				_timeCook = 0f;
 				gameObject.SetActive (false );
 				SoundManager.instance.Sound_dinkDone();

@@ -203,6 +203,7 @@ public class DragOderFood3 : MonoBehaviour, IPointerClickHandler
 						break;
 					case DragOderFood3.ListFood.Coke:
 						this.CaculatorCoins();
+						this.idFood = 0;
 						break;
 					case DragOderFood3.ListFood.Nacho:
 						this.CaculatorCoins();

@@ -202,6 +202,7 @@ public class DragOderFood7 : MonoBehaviour, IPointerClickHandler {
 										case ListFood.Coke:
                         
                         CaculatorCoins();
+                        idFood = 0;
 											
 												break;
 										

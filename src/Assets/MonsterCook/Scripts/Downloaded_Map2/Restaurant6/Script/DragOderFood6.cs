@@ -190,6 +190,7 @@ public class DragOderFood6 : MonoBehaviour, IPointerClickHandler {
                             break;
                         case ListFood.Coke:
                             CaculatorCoins();
+                            idFood = 0;
                             break;
                         case ListFood.Nacho:
                             CaculatorCoins();
