@@ -219,7 +219,7 @@ public class DragOderFood1 : MonoBehaviour, IPointerClickHandler
                     }
                     if (TutorialRes2.isTutorial)
                     {
-                        if ((GameSetting.Num_Levels >= 0x1f) && (GameSetting.Num_Levels < 0x47))
+                        if ((GameSetting.Num_Levels >= 0x1f) && (GameSetting.Num_Levels < 0x20))
                         {
                             TutorialRes2.instance.FinishTutorial("TutorialRes2Day1");
                             TutorialRes2.instance.btnDish1.transform.FindChild("Burrito").gameObject.SetActive(false);

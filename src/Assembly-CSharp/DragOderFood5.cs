@@ -213,7 +213,7 @@ public class DragOderFood5 : MonoBehaviour, IPointerClickHandler {
 						/////// if nó là tutorial.
 						if(TutorialRes5.isTutorial)
 						{
-							if(GameSetting.Num_Levels >= 161 &&  GameSetting.Num_Levels < 201)
+							if(GameSetting.Num_Levels >= 161 &&  GameSetting.Num_Levels < 162)
 							{
 								
 								TutorialRes5.instance.FinishTutorial("TutorialRes5Day1");

@@ -173,7 +173,7 @@ public class DragOderFood4 : MonoBehaviour, IPointerClickHandler
                     }
                     if (TutorialRes4.isTutorial)
                     {
-                        if (GameSetting.Num_Levels >= 121 && GameSetting.Num_Levels < 161)
+                        if (GameSetting.Num_Levels >= 121 && GameSetting.Num_Levels < 122)
                         {
                             TutorialRes4.instance.FinishTutorial("TutorialRes4Day1");
                             TutorialRes4.instance.btnDish1.transform.FindChild("Burrito").gameObject.SetActive(false);

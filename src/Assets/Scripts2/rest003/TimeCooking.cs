@@ -185,7 +185,7 @@ public class TimeCooking3 : MonoBehaviour
 								DragButton3.isBurnt = true;
 								ClickButton.burn = true;
 								ClickButton.CheeseComplete = false;
-								ClickButton.BurritoComplete = true;
+								ClickButton.BurritoComplete = false;
 								gameObject.SetActive (false);
 								isDone = true;
 								if (GameSetting.isFinish == 6 || GameSetting.isFinish == 11) {

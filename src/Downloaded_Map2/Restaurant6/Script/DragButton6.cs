@@ -269,7 +269,7 @@ public class DragButton6 : MonoBehaviour, IPointerDownHandler, IPointerExitHandl
             }
             break;
         case Function.Cheese:
-            for (int i = 0; i < GameSetting.Round_Pan_Num; i++) {
+            for (int i = 0; i < GameSetting.Dish_Bugger_Num; i++) {
                         if (Manage.SetState_ListDish_Bugger ["Bugger" + i] == 1) {
                                 {
                                     Manage.SetState_ListDish_Bugger ["Bugger" + i] = 999999;

@@ -212,7 +212,7 @@ public class DragOderFood3 : MonoBehaviour, IPointerClickHandler
 					}
 					if (TutorialRes3.isTutorial)
 					{
-						if (GameSetting.Num_Levels >= 71 && GameSetting.Num_Levels < 121)
+						if (GameSetting.Num_Levels >= 71 && GameSetting.Num_Levels < 72)
 						{
 							TutorialRes3.instance.FinishTutorial("TutorialRes3Day1");
 							TutorialRes3.instance.btnDish1.transform.FindChild("Burrito").gameObject.SetActive(false);

@@ -213,7 +213,7 @@ public class DragOderFood7 : MonoBehaviour, IPointerClickHandler {
 										
 					}
 										if (TutorialRes7.isTutorial) {
-												if (GameSetting.Num_Levels >= 241 && GameSetting.Num_Levels < 281) {
+												if (GameSetting.Num_Levels >= 241 && GameSetting.Num_Levels < 242) {
 														TutorialRes7.instance.FinishTutorial ("TutorialRes7Day1");
 														TutorialRes7.instance.btnDish1.transform.FindChild ("Burrito").gameObject.SetActive (false);
 												} else {

@@ -200,7 +200,7 @@ public class DragOderFood6 : MonoBehaviour, IPointerClickHandler {
 
                     if (TutorialRes6.isTutorial)
                     {
-                        if (GameSetting.Num_Levels >= 201 && GameSetting.Num_Levels < 241)
+                        if (GameSetting.Num_Levels >= 201 && GameSetting.Num_Levels < 202)
                         {
                             TutorialRes6.instance.FinishTutorial("TutorialRes6Day1");
                             TutorialRes6.instance.btnDish1.transform.FindChild("Burrito").gameObject.SetActive(false);
