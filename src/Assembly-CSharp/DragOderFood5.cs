@@ -200,6 +200,7 @@ public class DragOderFood5 : MonoBehaviour, IPointerClickHandler {
                             case ListFood.Coke:
                                 {
                                     CaculatorCoins();
+                                    idFood = 0;
                                     break;
                                 }
                             case ListFood.Nacho:
@@ -212,7 +213,7 @@ public class DragOderFood5 : MonoBehaviour, IPointerClickHandler {
 						/////// if nó là tutorial.
 						if(TutorialRes5.isTutorial)
 						{
-							if(GameSetting.Num_Levels >= 161 &&  GameSetting.Num_Levels < 201)
+							if(GameSetting.Num_Levels >= 161 &&  GameSetting.Num_Levels < 162)
 							{
 								
 								TutorialRes5.instance.FinishTutorial("TutorialRes5Day1");
