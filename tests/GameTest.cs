@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Reflection;
+using Mono.Data.Sqlite;
 using UnityEngine;
 using Xunit;
 
@@ -37,6 +38,18 @@ public abstract class GameTest : IDisposable
 			foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
 			if (t.TypeInitializer != null) t.TypeInitializer.Invoke(null, null);
+		}
+	}
+
+	// Runs one statement on this test's copy of the database; returns the first value it reads.
+	protected static object Sql(string sql)
+	{
+		using (SqliteConnection db = new SqliteConnection("URI=file:" + Application.dataPath + "/KitchenCookingGame4.db"))
+		{
+			db.Open();
+			SqliteCommand cmd = db.CreateCommand();
+			cmd.CommandText = sql;
+			return cmd.ExecuteScalar();
 		}
 	}
 

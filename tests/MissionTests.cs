@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Mono.Data.Sqlite;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -11,20 +10,7 @@ public class MissionTests : GameTest
 	public MissionTests()
 	{
 		LevelHost.Register();
-		PlayerPrefs.SetInt("TutorialDay1", 1);
-		PlayerPrefs.SetInt("TutorialCheese", 1);
-		PlayerPrefs.SetInt("TutorialUpgrade", 1);
-	}
-
-	static object Sql(string query)
-	{
-		using (SqliteConnection db = new SqliteConnection("URI=file:" + Application.dataPath + "/KitchenCookingGame4.db"))
-		{
-			db.Open();
-			SqliteCommand cmd = db.CreateCommand();
-			cmd.CommandText = query;
-			return cmd.ExecuteScalar();
-		}
+		LevelHost.SkipTutorials();
 	}
 
 	static long Count(string name) { return (long)Sql("SELECT CUR_RESULT FROM MISSION WHERE NAME = '" + name + "'"); }

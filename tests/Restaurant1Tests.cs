@@ -9,9 +9,7 @@ public class Restaurant1Tests : GameTest
 	public Restaurant1Tests()
 	{
 		LevelHost.Register();
-		PlayerPrefs.SetInt("TutorialDay1", 1);
-		PlayerPrefs.SetInt("TutorialCheese", 1);
-		PlayerPrefs.SetInt("TutorialUpgrade", 1);
+		LevelHost.SkipTutorials();
 	}
 
 	static GameManage Manage { get { return LevelHost.Manage; } }

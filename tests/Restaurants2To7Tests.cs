@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Mono.Data.Sqlite;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -31,17 +30,6 @@ public class Restaurants2To7Tests : GameTest
 	}
 
 	static GameManage Manage { get { return LevelHost.Manage; } }
-
-	static object Sql(string sql)
-	{
-		using (SqliteConnection db = new SqliteConnection("URI=file:" + Application.dataPath + "/KitchenCookingGame4.db"))
-		{
-			db.Open();
-			SqliteCommand cmd = db.CreateCommand();
-			cmd.CommandText = sql;
-			return cmd.ExecuteScalar();
-		}
-	}
 
 	// A script of restaurant r's (DragButton1 in restaurant 2, DragButton3 in 3, ...) on the object.
 	static dynamic Part(GameObject go, string part, int r) { return go.GetComponent(LevelHost.Script(part, r)); }
