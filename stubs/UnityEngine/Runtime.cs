@@ -241,6 +241,21 @@ namespace UnityEngine
 		public void SetBool(string name, bool value) { bools[name] = value; }
 		public bool GetBool(string name) { bool v; return bools.TryGetValue(name, out v) && v; }
 		public void SetTrigger(string name) { lastTrigger = name; }
+
+		// The host's part: the clip played when the object is enabled, its length and the animation event at its end,
+		// a method of the object's scripts called by name.
+		public float length;
+		public string endEvent;
+		float played;
+
+		void OnEnable() { played = 0f; }
+
+		void Update()
+		{
+			if (endEvent == null || played >= length) return;
+			played += Time.deltaTime;
+			if (played >= length) gameObject.SendMessage(endEvent);
+		}
 	}
 
 	public sealed class CanvasGroup : Behaviour
