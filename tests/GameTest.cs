@@ -30,7 +30,7 @@ public abstract class GameTest : IDisposable
 	}
 
 	// The game's static fields as a new process has them: defaults, then the static initializers.
-	static void ResetStatics(Assembly game)
+	internal static void ResetStatics(Assembly game)
 	{
 		foreach (Type t in game.GetTypes())
 		{

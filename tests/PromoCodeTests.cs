@@ -26,6 +26,9 @@ public class PromoCodeTests : GameTest
 		Assert.Equal(503, GameConstan.GetGem());
 		Enter("Belka_100");
 		Assert.Equal(603, GameConstan.GetGem());
+		Enter("Pelky_10k");
+		Enter("Pelko_10k");
+		Assert.Equal(70000, GameConstan.GetCoin());
 		Enter("cacacameow");
 		Assert.Equal(270, PlayerPrefs.GetInt("Levels"));
 		Assert.Empty(EngineHost.Errors);

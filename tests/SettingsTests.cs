@@ -37,6 +37,9 @@ public class SettingsTests : GameTest
 		Assert.Equal(0.3f, SoundManager.instance.audio.volume);
 		Assert.Equal(0.4f, MapController.instance.audioMap.volume);
 		Assert.Equal(0.4f, music.fillSlier.fillAmount);
+		Wiring.Restart();
+		Assert.Equal(0.3f, SettingSoundMusic.volumSound);
+		Assert.Equal(0.4f, SettingSoundMusic.volumMusic);
 		Assert.Empty(EngineHost.Errors);
 	}
 }

@@ -23,11 +23,12 @@ public static class Wiring
 		EngineHost.Steps(3, 0.1f);
 	}
 
-	// Leaves the game and starts it again on the menu.
+	// Leaves the game and starts it again on the menu, in a new process.
 	public static void Restart()
 	{
 		EngineHost.Quit();
 		EngineHost.Reset();
+		GameTest.ResetStatics(typeof(GameManage).Assembly);
 		Scenes.Register();
 		EngineHost.LoadScene(Scenes.Menu);
 		EngineHost.Step(0.1f);

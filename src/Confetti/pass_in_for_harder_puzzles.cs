@@ -133,8 +133,8 @@ public class PasswordType : MonoBehaviour
 
             if (stringToEdit == "Pelko_10k")
             {
-                int promo_code = PlayerPrefs.GetInt("promo_code9") + 1;
-                PlayerPrefs.SetInt("promo_code9", promo_code);
+                int promo_code = PlayerPrefs.GetInt("promo_code16") + 1;
+                PlayerPrefs.SetInt("promo_code16", promo_code);
                 if (promo_code == 1)
                 {
                     GameConstan.AddCoin(10000);

@@ -23,6 +23,7 @@ public class SettingSoundMusic : MonoBehaviour {
 
 		fillSlier.fillAmount = sliderSound.value;
 		volumSound = sliderSound.value;
+		PlayerPrefs.SetFloat("volumSound", volumSound);
 		if (BackgroudMusic.Intance) {
 			for (int i = 0; i < BackgroudMusic.Intance.audios.Length; i++) {
 				BackgroudMusic.Intance.audios [i].volume = volumSound;
@@ -33,6 +34,7 @@ public class SettingSoundMusic : MonoBehaviour {
 	public void SliderMusic(){
 		fillSlier.fillAmount = sliderSound.value;
 		volumMusic = sliderSound.value;
+		PlayerPrefs.SetFloat("volumMusic", volumMusic);
 		if (MapController.instance) {
             MapController.instance.audioMap.volume = sliderSound.value;
 			MapController.instance.audioWave.volume = sliderSound.value;
