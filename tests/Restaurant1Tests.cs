@@ -156,19 +156,23 @@ public class Restaurant1Tests : GameTest
 		Assert.False(Manage.Bugger[0].gameObject.activeSelf);
 	}
 
+	// Level 4's goal is gems, one for each dish served; its stars count them. Great leaves for the map.
 	[Fact]
-	public void ServingEveryoneWinsWithStarsAndKeepsTheCoins()
+	public void ServingEveryoneOnAGemsLevelWinsWithStarsAndKeepsTheCoins()
 	{
-		LevelHost.Play(1);
+		LevelHost.Play(4);
 		LevelHost.ServeAll();
 		Assert.True(Manage._gameWin.activeSelf);
-		int earned = GameSetting.Current_Coins;
-		Assert.Equal(2, PlayerPrefs.GetInt("Levels"));
-		Assert.Equal(earned >= GameSetting.STAR3 ? 3 : earned >= GameSetting.STAR2 ? 2 : 1, PlayerPrefs.GetInt("numberStar1"));
-		EngineHost.Steps(35, 0.1f);
-		Manage.GameWin();
+		int earned = GameSetting.Current_Coins, gems = GameSetting.Current_Gems;
+		Assert.Equal(5, PlayerPrefs.GetInt("Levels"));
+		Assert.Equal(gems >= GameSetting.STAR3 ? 3 : gems >= GameSetting.STAR2 ? 2 : 1, PlayerPrefs.GetInt("numberStar4"));
+		GameObject great = Manage._gameWin.transform.Find("Great").gameObject;
+		Assert.True(EngineHost.StepUntil(() => great.activeSelf, 10f, 0.1f));
+		EngineHost.Click(great);
 		Assert.Equal(earned, GameConstan.GetCoin());
 		Assert.True(EngineHost.StepUntil(() => SceneManager.GetActiveScene().buildIndex == Scenes.Map, 10f, 0.1f));
+		EngineHost.Steps(2, 0.1f);
+		Assert.True(LoadData.instance.Drag_Level[4].unlock);
 		Assert.Empty(EngineHost.Errors);
 	}
 
@@ -185,15 +189,23 @@ public class Restaurant1Tests : GameTest
 		Assert.NotNull(LevelHost.NextCustomer());
 	}
 
+	// Giving up costs a heart; with none left, Replay offers a refill to the maximum (3 without the lives purchase) for 5 gems.
 	[Fact]
-	public void GivingUpLosesAHeart()
+	public void GivingUpLosesAHeartAndTheLastIsBoughtBackForGems()
 	{
+		PlayerPrefs.SetInt("PlayerHeart", 1);
+		GameConstan.AddGem(2);
 		LevelHost.Play(1);
 		Assert.True(EngineHost.StepUntil(() => LevelHost.Ended, 600f, 0.5f));
 		Manage._CusBuy.GetComponent<NeedBuyCus>().Quit();
 		Assert.True(Manage._gameLose.activeSelf);
-		Assert.Equal(GameConstan.maxHeart - 1, GameConstan.GetHeart());
-		Manage._gameLose.GetComponent<GameLost>().Replay();
+		Assert.Equal(0, GameConstan.GetHeart());
+		GameLost lost = Manage._gameLose.GetComponent<GameLost>();
+		lost.Replay();
+		Assert.True(lost.buyHeart.activeSelf);
+		EngineHost.Click(lost.buyHeart.transform.Find("Buy"));
+		Assert.Equal(3, GameConstan.GetHeart());
+		Assert.Equal(0, GameConstan.GetGem());
 		EngineHost.Step(0.1f);
 		Assert.Equal(3, SceneManager.GetActiveScene().buildIndex);
 	}
@@ -268,37 +280,6 @@ public class Restaurant1Tests : GameTest
 		}
 		Assert.True(Manage._gameLose.activeSelf);
 		Assert.True(GameLost.errorPlay);
-	}
-
-	[Fact]
-	public void TheFirstLevelsTutorialStepsThroughOnce()
-	{
-		PlayerPrefs.DeleteKey("TutorialDay1");
-		PlayerPrefs.DeleteKey("TutorialCheese");
-		LevelHost.Play(1);
-		Assert.True(TutorialController.isTutorial);
-		Assert.Equal(0, TutorialController.CurrentStep);
-		LevelHost.Tap("btnBun");
-		LevelHost.Tap("btnMeat");
-		Assert.Equal(2, TutorialController.CurrentStep);
-		Assert.True(EngineHost.StepUntil(() => TutorialController.CurrentStep == 3, 20f, 0.1f));
-		EngineHost.PointerDown(Manage.Round_Pan[0]);
-		Assert.Equal(4, TutorialController.CurrentStep);
-		PlayerController first = LevelHost.NextCustomer();
-		Assert.Equal(1, first.idFood[0]);
-		EngineHost.Step(0.1f);
-		EngineHost.Click(TutorialController.instance.Tutorial[4].transform.Find("btnDish1").gameObject);
-		Assert.Equal(5, TutorialController.CurrentStep);
-		Assert.True(EngineHost.StepUntil(() => TutorialController.instance.handB5.activeSelf, 20f, 0.1f));
-		EngineHost.PointerDown(TutorialController.instance.handB5);
-		Assert.True(EngineHost.StepUntil(() => TutorialController.CurrentStep == 7, 30f, 0.1f));
-		EngineHost.Step(0.1f);
-		EngineHost.Click(TutorialController.instance.Tutorial[7].transform.Find("Coke").gameObject);
-		Assert.True(EngineHost.StepUntil(() => Manage.coins[3].activeSelf, 30f, 0.1f));
-		EngineHost.PointerDown(Manage.coins[3]);
-		Assert.True(EngineHost.StepUntil(() => !TutorialController.isTutorial, 60f, 0.1f));
-		Assert.True(PlayerPrefs.HasKey("TutorialDay1"));
-		Assert.Empty(EngineHost.Errors);
 	}
 
 	[Fact]

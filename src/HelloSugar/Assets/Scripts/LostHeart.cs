@@ -53,11 +53,11 @@ public class LostHeart : MonoBehaviour
             GameConstan.AddGem(-5);
             if (PlayerPrefs.HasKey("BoostShopHeart"))
             {
-                PlayerPrefs.SetInt("PlayerHeart", 3);
+                PlayerPrefs.SetInt("PlayerHeart", 5);
             }
             else
             {
-                PlayerPrefs.SetInt("PlayerHeart", 5);
+                PlayerPrefs.SetInt("PlayerHeart", 3);
             }
             GameLost.intance.Replay();
 
