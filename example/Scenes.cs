@@ -90,7 +90,7 @@ public static class Scenes
 		load.grid = Make("Grid", canvas.transform);
 		load.Drag_Level = new DragSelectLevel[number == 1 ? 160 : 280];
 		for (int i = 0; i < load.Drag_Level.Length; i++) load.Drag_Level[i] = LevelButton(load.grid.transform, i + 1);
-		map.levelScreen = BuildLevelScreen(canvas.transform);
+		map.levelScreen = BuildLevelScreen(canvas.transform, load);
 		missionBtnController missions = Make<missionBtnController>("MissionButton", canvas.transform);
 		missions.gameObject.AddComponent<Button>().onClick.AddListener(missions.missonClick);
 		missions.misson = Missions(canvas.transform);
@@ -132,8 +132,8 @@ public static class Scenes
 		return level;
 	}
 
-	// The level popup: the chosen level's goal and stars, and Play.
-	static GameObject BuildLevelScreen(Transform parent)
+	// The level popup: the chosen level's goal and stars, Play, and the upgrade button of the level's restaurant.
+	static GameObject BuildLevelScreen(Transform parent, LoadData load)
 	{
 		GameObject go = Popup("LevelScreen", parent);
 		LevelScreen screen = go.AddComponent<LevelScreen>();
@@ -148,6 +148,9 @@ public static class Scenes
 		EngineHost.SetField(screen, "wave", wave);
 		screen._FBFunctions = Make("FBFunctions", go.transform);
 		screen._FBFunctions.AddComponent<GS.FBManager>();
+		Button upgrade = Make<Button>("Upgrade", go.transform);
+		upgrade.onClick.AddListener(load.ScreenUpgrade);
+		screen.buttonUpgrade = upgrade.gameObject;
 		Wire(screen);
 		Make<Button>("Play", go.transform).onClick.AddListener(screen.Play);
 		Make<Button>("Close", go.transform).onClick.AddListener(screen.Closed);

@@ -4,9 +4,10 @@ using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
 
-// The host's part for the kitchen-upgrade screens of restaurants 1, 2, 3, 6 and 7 (scenes 4, 5, 7, 15, 17): the top bar,
-// three items with the idProduct the screen gives them (a pan, a dish, a food), their popup with the coin and gem shops,
-// the first-upgrade tutorial and the back button; the starUpgrade prefab.
+// The host's part for the kitchen-upgrade screens of restaurants 1-7 (scenes 4, 5, 7, 9, 13, 15, 17): the top bar and the
+// back button; then, except in restaurants 4 and 5 (the game has no item scripts for them), three items with the idProduct
+// the screen gives them (a pan, a dish, a food), their popup with the coin and gem shops and the first-upgrade tutorial;
+// the starUpgrade prefab.
 public static class UpgradeScreens
 {
 	public static readonly int[] Scene = { 0, 4, 5, 7, 9, 13, 15, 17 };
@@ -14,7 +15,7 @@ public static class UpgradeScreens
 
 	public static void Register()
 	{
-		foreach (int r in new[] { 1, 2, 3, 6, 7 })
+		for (int r = 1; r <= 7; r++)
 		{
 			int n = r;
 			EngineHost.RegisterScene(Scene[n], "Upgrade" + n, () => Build(n));
@@ -37,6 +38,7 @@ public static class UpgradeScreens
 		top.txtGems = Scenes.Make<Text>("Gems", top.transform);
 		Scenes.Make<Image>("AddHeart", Scenes.Make("Hearts", top.transform).transform);
 		Fill(top);
+		if (r == 4 || r == 5) return;
 
 		GameObject popup = Scenes.Make("Popup", canvas.transform);
 		popup.SetActive(false);

@@ -4,7 +4,8 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-// The kitchen-upgrade screens of restaurants 1 (levels 1-30, table Upgrade) and 3 (levels 71-120, UpgradeRestaurant3).
+// The kitchen-upgrade screens of restaurants 1 (levels 1-30, table Upgrade) and 3 (levels 71-120, UpgradeRestaurant3), and
+// the empty ones of restaurants 4 and 5.
 public class UpgradeTests : GameTest, IDisposable
 {
 	public UpgradeTests() { UpgradeScreens.Register(); }
@@ -16,10 +17,12 @@ public class UpgradeTests : GameTest, IDisposable
 		Dispose();
 	}
 
-	// A player who has reached the level, with these coins and gems and what earlier runs kept, opens the map.
+	// A player who has reached the level (past level 5, through its upgrade tutorial), with these coins and gems and what
+	// earlier runs kept, opens the map.
 	static void Map(int reached, int coins, int gems, params string[] kept)
 	{
 		PlayerPrefs.SetInt("Levels", reached);
+		if (reached > 5) PlayerPrefs.SetInt("TutorialUpgrade", 1);
 		PlayerPrefs.SetInt("PlayerCoins", coins);
 		PlayerPrefs.SetInt("PlayerGems1", gems);
 		PlayerPrefs.SetInt("TutorialMap1", 1);
@@ -27,8 +30,10 @@ public class UpgradeTests : GameTest, IDisposable
 		EngineHost.LoadScene(Scenes.Menu);
 		EngineHost.Steps(2, 0.1f);
 		EngineHost.Click(GameObject.Find("Canvas/Play"));
-		To(Scenes.Map);
+		To(MapOf(reached));
 	}
+
+	static int MapOf(int level) { return level > 160 ? Scenes.Map2 : Scenes.Map; }
 
 	static void To(int scene)
 	{
@@ -36,21 +41,23 @@ public class UpgradeTests : GameTest, IDisposable
 		EngineHost.Steps(5, 0.1f);
 	}
 
-	// Picks the level on the map (closing the level popup left open), then presses the map's upgrade button, which opens the screen of that level's restaurant.
+	// Picks the level on the map (closing the level popup left open), then presses the popup's upgrade button, which opens the screen of that level's restaurant.
 	static void Upgrades(int level)
 	{
 		GameObject popup = MapController.instance.levelScreen;
 		if (popup.activeSelf) EngineHost.Click(popup.transform.Find("Close"));
 		EngineHost.Steps(5, 0.1f);
 		EngineHost.Click(LoadData.instance.Drag_Level[level - 1]);
-		LoadData.instance.ScreenUpgrade();
-		To(UpgradeScreens.Scene[level <= 30 ? 1 : 3]);
+		EngineHost.Click(popup.transform.Find("Upgrade"));
+		int r = 1;
+		while (r < 7 && LevelHost.FirstLevel(r + 1) <= level) r++;
+		To(UpgradeScreens.Scene[r]);
 	}
 
 	static void Back()
 	{
 		EngineHost.Click(UpgradeScreens.Find("Back"));
-		To(Scenes.Map);
+		To(MapOf(GameSetting.Num_Levels));
 	}
 
 	static GameObject Item(string kind) { return UpgradeScreens.Find("Items/" + kind); }
@@ -211,5 +218,21 @@ public class UpgradeTests : GameTest, IDisposable
 		Assert.False(Active("Items/Round_Pan/Lock"));
 		Buy("Round_Pan");
 		Assert.Equal(new[] { 850, 3 }, new[] { GameConstan.GetCoin(), PlayerPrefs.GetInt("Pan1") });
+	}
+
+	// Restaurants 4 and 5 have upgrade screens with nothing to buy (the game has no item scripts for them): each opens from
+	// the level popup and goes back to its level's map.
+	[Fact]
+	public void TheUpgradeScreensOfRestaurants4And5OpenAndGoBack()
+	{
+		foreach (int level in new[] { 130, 170 })
+		{
+			Map(level, 40, 3);
+			Upgrades(level);
+			Assert.Equal("40", TopBarMap.instance.txtCoins.text);
+			Back();
+			Assert.Equal(level, GameSetting.Num_Levels);
+		}
+		Assert.Empty(EngineHost.Errors);
 	}
 }
