@@ -928,6 +928,7 @@ public class DragProductUpgrade6 : MonoBehaviour,IPointerDownHandler
         popupInfo.SetActive(true);
         infoProduct6 = popupInfo.GetComponent<SetInfoProduct6>();
         infoProduct6._price = int.Parse(txtPrice.text);
+        infoProduct6._priceGem = priceGem;
         infoProduct6.idProductItem = idProduct;
         infoProduct6.nameItem.text = _nameItem;
 
@@ -936,10 +937,10 @@ public class DragProductUpgrade6 : MonoBehaviour,IPointerDownHandler
             
             case Product_Type6.Pan_Burrito:
                 infoProduct6._typeName =_type6;
-                txt1.text = GameSetting.Dish_Hotdog_Num.ToString();
-                txt2.text = (GameSetting.Dish_Hotdog_Num + 1).ToString();
-                ShowInfo(idProduct, GameSetting.Dish_Hotdog_Num, txt3);
-                ShowInfo(idProduct, GameSetting.Dish_Hotdog_Num + 1, txt4);
+                txt1.text = GameSetting.Round_Pan_Num.ToString();
+                txt2.text = (GameSetting.Round_Pan_Num + 1).ToString();
+                ShowInfo(idProduct, GameSetting.Round_Pan_Num, txt3);
+                ShowInfo(idProduct, GameSetting.Round_Pan_Num + 1, txt4);
                 infoProduct6.setNew = int.Parse(txt4.text);
                 break;
             case Product_Type6.Pan_Taco:
@@ -962,154 +963,154 @@ public class DragProductUpgrade6 : MonoBehaviour,IPointerDownHandler
                 break;
             case Product_Type6.Burrito:
                 infoProduct6._typeName = _type6;
-                if (GameSetting.BurgerUp > 0)
+                if (GameSetting.R6_BurritoUp > 0)
                 {
-                    ShowInfo(idProduct, GameSetting.BurgerUp, txt1);
+                    ShowInfo(idProduct, GameSetting.R6_BurritoUp, txt1);
                 }
                 else
                 {
                     txt1.text = "0";
                 }
-                ShowInfo(idProduct, GameSetting.BurgerUp + 1, txt2);
+                ShowInfo(idProduct, GameSetting.R6_BurritoUp + 1, txt2);
                 infoProduct6.setNew = int.Parse(txt2.text);
                 break;
             case Product_Type6.Taco:
                 infoProduct6._typeName = _type6;
-                if (GameSetting.HotdogUp > 0)
+                if (GameSetting.R6_TacoUp > 0)
                 {
-                    ShowInfo(idProduct, GameSetting.HotdogUp, txt1);
+                    ShowInfo(idProduct, GameSetting.R6_TacoUp, txt1);
                 }
                 else
                 {
                     txt1.text = "0";
                 }
-                ShowInfo(idProduct, GameSetting.HotdogUp + 1, txt2);
+                ShowInfo(idProduct, GameSetting.R6_TacoUp + 1, txt2);
                 infoProduct6.setNew = int.Parse(txt2.text);
                 break;
             case Product_Type6.Meat:
                 infoProduct6._typeName = _type6;
-                if (GameSetting.MeatUp > 0)
+                if (GameSetting.R6_Meat2Up > 0)
                 {
-                    ShowInfo(idProduct, GameSetting.MeatUp, txt1);
+                    ShowInfo(idProduct, GameSetting.R6_Meat2Up, txt1);
                 }
                 else
                 {
                     txt1.text = "0";
                 }
-                ShowInfo(idProduct, GameSetting.MeatUp + 1, txt2);
+                ShowInfo(idProduct, GameSetting.R6_Meat2Up + 1, txt2);
                 infoProduct6.setNew = int.Parse(txt2.text);
                 break;
             case Product_Type6.Cheese:
                 infoProduct6._typeName = _type6;
-                if (GameSetting.SausageUp > 0)
+                if (GameSetting.R6_Cheese2Up > 0)
                 {
-                    ShowInfo(idProduct, GameSetting.SausageUp, txt1);
+                    ShowInfo(idProduct, GameSetting.R6_Cheese2Up, txt1);
                 }
                 else
                 {
                     txt1.text = "0";
                 }
-                ShowInfo(idProduct, GameSetting.SausageUp + 1, txt2);
+                ShowInfo(idProduct, GameSetting.R6_Cheese2Up + 1, txt2);
                 infoProduct6.setNew = int.Parse(txt2.text);
                 break;
             case Product_Type6.Guacaole:
                 infoProduct6._typeName = _type6;
-                if (GameSetting.TomatoUp > 0)
+                if (GameSetting.R6_GuacaoleUp > 0)
                 {
-                    ShowInfo(idProduct, GameSetting.TomatoUp, txt1);
+                    ShowInfo(idProduct, GameSetting.R6_GuacaoleUp, txt1);
                 }
                 else
                 {
                     txt1.text = "0";
                 }
-                ShowInfo(idProduct, GameSetting.TomatoUp + 1, txt2);
+                ShowInfo(idProduct, GameSetting.R6_GuacaoleUp + 1, txt2);
                 infoProduct6.setNew = int.Parse(txt2.text);
                 break;
             case Product_Type6.Chilli:
                 infoProduct6._typeName = _type6;
-                if (GameSetting.ChetkupUp > 0)
+                if (GameSetting.R6_ChilliUp > 0)
                 {
-                    ShowInfo(idProduct, GameSetting.ChetkupUp, txt1);
+                    ShowInfo(idProduct, GameSetting.R6_ChilliUp, txt1);
                 }
                 else
                 {
                     txt1.text = "0";
                 }
-                ShowInfo(idProduct, GameSetting.ChetkupUp + 1, txt2);
+                ShowInfo(idProduct, GameSetting.R6_ChilliUp + 1, txt2);
                 infoProduct6.setNew = int.Parse(txt2.text);
                 break;
             case Product_Type6.Coke:
                 infoProduct6._typeName = _type6;
-                txt1.text = GameSetting.R6_CokeUp.ToString();
-                txt2.text = (GameSetting.R6_CokeUp + 1).ToString();
-                ShowInfo(idProduct, GameSetting.R6_CokeUp, txt3);
-                ShowInfo(idProduct, GameSetting.R6_CokeUp + 1, txt4);
+                txt1.text = GameSetting.CokeUp.ToString();
+                txt2.text = (GameSetting.CokeUp + 1).ToString();
+                ShowInfo(idProduct, GameSetting.CokeUp, txt3);
+                ShowInfo(idProduct, GameSetting.CokeUp + 1, txt4);
                 infoProduct6.setNew = int.Parse(txt4.text);
                 break;
             case Product_Type6.Soda:
                 infoProduct6._typeName = _type6;
-                if (GameSetting.SodaUp > 0)
+                if (GameSetting.R6_Soda2Up > 0)
                 {
-                    ShowInfo(idProduct, GameSetting.SodaUp, txt1);
+                    ShowInfo(idProduct, GameSetting.R6_Soda2Up, txt1);
                 }
                 else
                 {
                     txt1.text = "0";
                 }
-                ShowInfo(idProduct, GameSetting.SodaUp + 1, txt2);
+                ShowInfo(idProduct, GameSetting.R6_Soda2Up + 1, txt2);
                 infoProduct6.setNew = int.Parse(txt2.text);
                 break;
             case Product_Type6.Yorgurt:
                 infoProduct6._typeName = _type6; 
-                if (GameSetting.CheeseUp > 0)
+                if (GameSetting.R6_YorgurtUp > 0)
                 {
-                    ShowInfo(idProduct, GameSetting.CheeseUp, txt1);
+                    ShowInfo(idProduct, GameSetting.R6_YorgurtUp, txt1);
                 }
                 else
                 {
                     txt1.text = "0";
                 }
-                ShowInfo(idProduct, GameSetting.CheeseUp + 1, txt2);
+                ShowInfo(idProduct, GameSetting.R6_YorgurtUp + 1, txt2);
                 infoProduct6.setNew = int.Parse(txt2.text);
                 break;
             case Product_Type6.Salad:
                 infoProduct6._typeName = _type6;
-                if (GameSetting.LettuceUp > 0)
+                if (GameSetting.R6_SaladUp > 0)
                 {
-                    ShowInfo(idProduct, GameSetting.LettuceUp, txt1);
+                    ShowInfo(idProduct, GameSetting.R6_SaladUp, txt1);
                 }
                 else
                 {
                     txt1.text = "0";
                 }
-                ShowInfo(idProduct, GameSetting.LettuceUp + 1, txt2);
+                ShowInfo(idProduct, GameSetting.R6_SaladUp + 1, txt2);
                 infoProduct6.setNew = int.Parse(txt2.text);
                 break;
             
             case Product_Type6.MachineNacho:
                 infoProduct6._typeName = _type6;
-                if (GameSetting.MachineUp > 0)
+                if (GameSetting.R6_MachineNachoUp > 0)
                 {
-                    ShowInfo(idProduct, GameSetting.MachineUp, txt1);
+                    ShowInfo(idProduct, GameSetting.R6_MachineNachoUp, txt1);
                 }
                 else
                 {
                     txt1.text = "0";
                 }
-                ShowInfo(idProduct, GameSetting.MachineUp + 1, txt2);
+                ShowInfo(idProduct, GameSetting.R6_MachineNachoUp + 1, txt2);
                 infoProduct6.setNew = int.Parse(txt2.text);
                 break;
             case Product_Type6.Nacho:
                 infoProduct6._typeName = _type6;
-                if (GameSetting.FriedUp > 0)
+                if (GameSetting.R6_NachoUp > 0)
                 {
-                    ShowInfo(idProduct, GameSetting.FriedUp, txt1);
+                    ShowInfo(idProduct, GameSetting.R6_NachoUp, txt1);
                 }
                 else
                 {
                     txt1.text = "0";
                 }
-                ShowInfo(idProduct, GameSetting.FriedUp + 1, txt2);
+                ShowInfo(idProduct, GameSetting.R6_NachoUp + 1, txt2);
                 infoProduct6.setNew = int.Parse(txt2.text);
                 break;
         }
