@@ -26,9 +26,8 @@ public class DragSelectLevel: MonoBehaviour,IPointerDownHandler{
         }
 
 
-		this.gameObject.GetComponent<Button> ().onClick.AddListener (() => {
-			ClickButton();
-		});
+		this.gameObject.GetComponent<Button> ().onClick.RemoveListener (ClickButton);
+		this.gameObject.GetComponent<Button> ().onClick.AddListener (ClickButton);
 
     }
     public void OnPointerDown(PointerEventData eventData)
