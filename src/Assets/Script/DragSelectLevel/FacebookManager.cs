@@ -36,7 +36,7 @@ public class FacebookManager : MonoBehaviour {
 						return;
 		StreamWriter file = File.CreateText(Application.persistentDataPath+nameFile+extenFile);
 		for (int i = 0; i < fbListAvatar.Count; i++) {
-			File.WriteAllBytes(Application.persistentDataPath+"ava"+(fbListAvatar.Count - i -1).ToString()+".png", fbListAvatar[i].EncodeToPNG());
+			File.WriteAllBytes(Application.persistentDataPath+"ava"+i.ToString()+".png", fbListAvatar[i].EncodeToPNG());
 				}
 		Debug.Log (Application.persistentDataPath+"/Avatars/ava");
 		file.Write(Json.Serialize(fbList));
@@ -117,11 +117,13 @@ public class FacebookManager : MonoBehaviour {
 					my_Ava.sprite = Sprite.Create(fbListAvatar[rank-1], new Rect(0,0, 128, 128), new Vector2());
 				}
 			}else{
+				int avaIndex = rank - 1;
 				FB.API("/" + dict2["id"] + "/picture?type=square&height=128&width=128", Facebook.Unity.HttpMethod.GET,grap=>{
 					if(grap.Error == null){
 						friend.transform.FindChild("ava/avaImage").GetComponent<Image>().sprite = Sprite.Create(grap.Texture, new Rect(0,0, 128, 128), new Vector2());
-						fbListAvatar.Add(grap.Texture);
-						if(fbListAvatar.Count == fbList.Count){
+						while(fbListAvatar.Count <= avaIndex) fbListAvatar.Add(null);
+						fbListAvatar[avaIndex] = grap.Texture;
+						if(fbListAvatar.Count == fbList.Count && !fbListAvatar.Contains(null)){
 							cacheFB();
 						}
 					}	
