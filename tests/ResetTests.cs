@@ -42,7 +42,7 @@ public class ResetTests : GameTest
 		EngineHost.Click(resetUpgrade);
 		Assert.Equal(1000, GameConstan.GetCoin());
 		Assert.Equal(1, GameSetting.MeatUp);
-		Assert.False(PlayerPrefs.HasKey("Levels"));
+		Assert.Equal(62, PlayerPrefs.GetInt("Levels"));
 		Assert.Equal("3:1 0:1 0:0", Progress());
 
 		Play();

@@ -218,7 +218,12 @@ public class SetData : MonoBehaviour
         }
     }
 	public void resetUpgrade(){
+		bool hasLevels = PlayerPrefs.HasKey("Levels");
+		int levels = PlayerPrefs.GetInt("Levels", 1);
 		PlayerPrefs.DeleteAll();
+		if (hasLevels) {
+			PlayerPrefs.SetInt("Levels", levels);
+		}
 		InitValue ();
 		GameConstan.AddCoin (1000);
 	}
