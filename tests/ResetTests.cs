@@ -1,20 +1,13 @@
-using Mono.Data.Sqlite;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
 public class ResetTests : GameTest
 {
-	// Stars and unlock flags of levels 1-3 in the game's database.
+	// Stars and unlock flags of levels 1-3 and 61-62 in the game's database.
 	static string Progress()
 	{
-		using (SqliteConnection db = new SqliteConnection("URI=file:" + Application.dataPath + "/KitchenCookingGame4.db"))
-		{
-			db.Open();
-			SqliteCommand cmd = db.CreateCommand();
-			cmd.CommandText = "SELECT group_concat(STAR || ':' || UNLOCK, ' ') FROM GamePlay WHERE LEVELS <= 3";
-			return (string)cmd.ExecuteScalar();
-		}
+		return (string)Sql("SELECT group_concat(STAR || ':' || UNLOCK, ' ') FROM GamePlay WHERE LEVELS <= 3 OR LEVELS IN (61, 62)");
 	}
 
 	static void Play()
@@ -24,6 +17,7 @@ public class ResetTests : GameTest
 		GameSetting.MeatUp = 3;
 		GameConstan.AddCoin(500);
 		Database.update_Star_unlockl(1, 3);
+		Database.update_Star_unlockl(61, 2);
 	}
 
 	[Fact]
@@ -43,13 +37,13 @@ public class ResetTests : GameTest
 		Assert.Equal(1000, GameConstan.GetCoin());
 		Assert.Equal(1, GameSetting.MeatUp);
 		Assert.Equal(62, PlayerPrefs.GetInt("Levels"));
-		Assert.Equal("3:1 0:1 0:0", Progress());
+		Assert.Equal("3:1 0:1 0:0 2:0 0:1", Progress());
 
 		Play();
 		EngineHost.Click(resetData);
 		Assert.Equal(0, GameConstan.GetCoin());
 		Assert.Equal(1, GameSetting.MeatUp);
-		Assert.Equal("0:1 0:0 0:0", Progress());
+		Assert.Equal("0:1 0:0 0:0 0:0 0:0", Progress());
 
 		Play();
 		EngineHost.Click(resetAll);

@@ -110,6 +110,10 @@ public class Database : MonoBehaviour
 			_cmd.ExecuteNonQuery ();
 		}
 		
+		_cmd = _conn.CreateCommand ();
+		_cmd.CommandText = "UPDATE GamePlay SET STAR=0 ,UNLOCK=0 WHERE LEVELS>60";
+		_cmd.ExecuteNonQuery ();
+		
 		_conn.Close ();
 	}
 	
