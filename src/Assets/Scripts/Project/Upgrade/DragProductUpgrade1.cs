@@ -1126,6 +1126,7 @@ public class DragProductUpgrade1 : MonoBehaviour, IPointerDownHandler
         popupInfo.SetActive(true);
         infoProduct = popupInfo.GetComponent<SetInfoProduct1>();
         infoProduct._price = int.Parse(txtPrice.text);
+        infoProduct._priceGem = priceGem;
         infoProduct.idProductItem = idProduct;
         infoProduct.nameItem.text = _nameItem;
 
@@ -1164,16 +1165,16 @@ public class DragProductUpgrade1 : MonoBehaviour, IPointerDownHandler
                 infoProduct._typeName = _type1;
 
 
-                if (GameSetting.BurgerUp > 0)
+                if (GameSetting.BurritoUp > 0)
                 {
-                    ShowInfo(idProduct, GameSetting.BurgerUp, txt1);
+                    ShowInfo(idProduct, GameSetting.BurritoUp, txt1);
                 }
                 else
                 {
                     txt1.text = "0";
                 }
 
-                ShowInfo(idProduct, GameSetting.BurgerUp + 1, txt2);
+                ShowInfo(idProduct, GameSetting.BurritoUp + 1, txt2);
 
                 infoProduct.setNew = int.Parse(txt2.text);
                 break;
@@ -1183,16 +1184,16 @@ public class DragProductUpgrade1 : MonoBehaviour, IPointerDownHandler
                 infoProduct._typeName = _type1;
 
 
-                if (GameSetting.HotdogUp > 0)
+                if (GameSetting.TacoUp > 0)
                 {
-                    ShowInfo(idProduct, GameSetting.HotdogUp, txt1);
+                    ShowInfo(idProduct, GameSetting.TacoUp, txt1);
                 }
                 else
                 {
                     txt1.text = "0";
                 }
 
-                ShowInfo(idProduct, GameSetting.HotdogUp + 1, txt2);
+                ShowInfo(idProduct, GameSetting.TacoUp + 1, txt2);
 
                 infoProduct.setNew = int.Parse(txt2.text);
                 break;
@@ -1202,16 +1203,16 @@ public class DragProductUpgrade1 : MonoBehaviour, IPointerDownHandler
                 infoProduct._typeName = _type1;
 
 
-                if (GameSetting.MeatUp > 0)
+                if (GameSetting.Meat2Up > 0)
                 {
-                    ShowInfo(idProduct, GameSetting.MeatUp, txt1);
+                    ShowInfo(idProduct, GameSetting.Meat2Up, txt1);
                 }
                 else
                 {
                     txt1.text = "0";
                 }
 
-                ShowInfo(idProduct, GameSetting.MeatUp + 1, txt2);
+                ShowInfo(idProduct, GameSetting.Meat2Up + 1, txt2);
 
                 infoProduct.setNew = int.Parse(txt2.text);
                 break;
@@ -1221,16 +1222,16 @@ public class DragProductUpgrade1 : MonoBehaviour, IPointerDownHandler
                 infoProduct._typeName = _type1;
 
 
-                if (GameSetting.SausageUp > 0)
+                if (GameSetting.Cheese2Up > 0)
                 {
-                    ShowInfo(idProduct, GameSetting.SausageUp, txt1);
+                    ShowInfo(idProduct, GameSetting.Cheese2Up, txt1);
                 }
                 else
                 {
                     txt1.text = "0";
                 }
 
-                ShowInfo(idProduct, GameSetting.SausageUp + 1, txt2);
+                ShowInfo(idProduct, GameSetting.Cheese2Up + 1, txt2);
 
                 infoProduct.setNew = int.Parse(txt2.text);
                 break;
@@ -1239,16 +1240,16 @@ public class DragProductUpgrade1 : MonoBehaviour, IPointerDownHandler
                 infoProduct._typeName = _type1;
 
 
-                if (GameSetting.TomatoUp > 0)
+                if (GameSetting.GuacaoleUp > 0)
                 {
-                    ShowInfo(idProduct, GameSetting.TomatoUp, txt1);
+                    ShowInfo(idProduct, GameSetting.GuacaoleUp, txt1);
                 }
                 else
                 {
                     txt1.text = "0";
                 }
 
-                ShowInfo(idProduct, GameSetting.TomatoUp + 1, txt2);
+                ShowInfo(idProduct, GameSetting.GuacaoleUp + 1, txt2);
 
                 infoProduct.setNew = int.Parse(txt2.text);
                 break;
@@ -1257,16 +1258,16 @@ public class DragProductUpgrade1 : MonoBehaviour, IPointerDownHandler
                 infoProduct._typeName = _type1;
 
 
-                if (GameSetting.ChetkupUp > 0)
+                if (GameSetting.ChilliUp > 0)
                 {
-                    ShowInfo(idProduct, GameSetting.ChetkupUp, txt1);
+                    ShowInfo(idProduct, GameSetting.ChilliUp, txt1);
                 }
                 else
                 {
                     txt1.text = "0";
                 }
 
-                ShowInfo(idProduct, GameSetting.ChetkupUp + 1, txt2);
+                ShowInfo(idProduct, GameSetting.ChilliUp + 1, txt2);
 
                 infoProduct.setNew = int.Parse(txt2.text);
                 break;
@@ -1286,16 +1287,16 @@ public class DragProductUpgrade1 : MonoBehaviour, IPointerDownHandler
                 infoProduct._typeName = _type1;
 
 
-                if (GameSetting.SodaUp > 0)
+                if (GameSetting.Soda2Up > 0)
                 {
-                    ShowInfo(idProduct, GameSetting.SodaUp, txt1);
+                    ShowInfo(idProduct, GameSetting.Soda2Up, txt1);
                 }
                 else
                 {
                     txt1.text = "0";
                 }
 
-                ShowInfo(idProduct, GameSetting.SodaUp + 1, txt2);
+                ShowInfo(idProduct, GameSetting.Soda2Up + 1, txt2);
 
                 infoProduct.setNew = int.Parse(txt2.text);
                 break;
@@ -1304,16 +1305,16 @@ public class DragProductUpgrade1 : MonoBehaviour, IPointerDownHandler
                 infoProduct._typeName = _type1;
 
 
-                if (GameSetting.CheeseUp > 0)
+                if (GameSetting.YorgurtUp > 0)
                 {
-                    ShowInfo(idProduct, GameSetting.CheeseUp, txt1);
+                    ShowInfo(idProduct, GameSetting.YorgurtUp, txt1);
                 }
                 else
                 {
                     txt1.text = "0";
                 }
 
-                ShowInfo(idProduct, GameSetting.CheeseUp + 1, txt2);
+                ShowInfo(idProduct, GameSetting.YorgurtUp + 1, txt2);
 
                 infoProduct.setNew = int.Parse(txt2.text);
                 break;
@@ -1322,16 +1323,16 @@ public class DragProductUpgrade1 : MonoBehaviour, IPointerDownHandler
                 infoProduct._typeName = _type1;
 
 
-                if (GameSetting.LettuceUp > 0)
+                if (GameSetting.SaladUp > 0)
                 {
-                    ShowInfo(idProduct, GameSetting.LettuceUp, txt1);
+                    ShowInfo(idProduct, GameSetting.SaladUp, txt1);
                 }
                 else
                 {
                     txt1.text = "0";
                 }
 
-                ShowInfo(idProduct, GameSetting.LettuceUp + 1, txt2);
+                ShowInfo(idProduct, GameSetting.SaladUp + 1, txt2);
 
                 infoProduct.setNew = int.Parse(txt2.text);
                 break;
@@ -1340,32 +1341,32 @@ public class DragProductUpgrade1 : MonoBehaviour, IPointerDownHandler
                 infoProduct._typeName = _type1;
 
 
-                if (GameSetting.MachineUp > 0)
+                if (GameSetting.MachineNachoUp > 0)
                 {
-                    ShowInfo(idProduct, GameSetting.MachineUp, txt1);
+                    ShowInfo(idProduct, GameSetting.MachineNachoUp, txt1);
                 }
                 else
                 {
                     txt1.text = "0";
                 }
 
-                ShowInfo(idProduct, GameSetting.MachineUp + 1, txt2);
+                ShowInfo(idProduct, GameSetting.MachineNachoUp + 1, txt2);
 
                 infoProduct.setNew = int.Parse(txt2.text);
                 break;
             case Product_Type1.Nacho:
                 infoProduct._typeName = _type1;
 
-                if (GameSetting.FriedUp > 0)
+                if (GameSetting.NachoUp > 0)
                 {
-                    ShowInfo(idProduct, GameSetting.FriedUp, txt1);
+                    ShowInfo(idProduct, GameSetting.NachoUp, txt1);
                 }
                 else
                 {
                     txt1.text = "0";
                 }
 
-                ShowInfo(idProduct, GameSetting.FriedUp + 1, txt2);
+                ShowInfo(idProduct, GameSetting.NachoUp + 1, txt2);
 
                 infoProduct.setNew = int.Parse(txt2.text);
                 break;
