@@ -45,7 +45,7 @@ public class MenuController : MonoBehaviour {
 		PlayerPrefs.SetString ("Version", dict ["Version"].ToString ());
 		if(PlayerPrefs.GetString("Version") != Application.version){
 		
-		} else if (PlayerPrefs.GetString ("custom_popup_url") == "YES") {
+		} else if (PlayerPrefs.GetString ("CanshowCustomPopup") == "YES") {
 			int currentDay = DateTime.Now.Day; //Now day
 			if (!PlayerPrefs.HasKey ("ShowCustomPopUp") ||  currentDay != PlayerPrefs.GetInt ("ShowCustomPopUp")) {
 				GameSetting.customPopup (PlayerPrefs.GetString("custom_popup_name"), PlayerPrefs.GetString ("custom_popup_text"), PlayerPrefs.GetString ("custom_popup_url"));
