@@ -181,6 +181,8 @@ public class LevelScreen : MonoBehaviour{
 		} else {
 			TutorialUpgrade.isTutorial = false;
 		}
+		imgIcon.gameObject.SetActive(true);
+		imgPlus.gameObject.SetActive(true);
 		switch(GameSetting.isFinish) {
 		case 1: 
 			imgIcon.gameObject.SetActive(false);
