@@ -354,6 +354,7 @@ public class GameManage : MonoBehaviour
 			case 1: case 3: case 4: case 5: case 9: case 11: case 12: case 13: case 14: case 15:
 				if (CountCus < GameSetting.CUS_NUM)
 				{
+					_checkInitCus = false;
 					for (int i = 0; i < 4; i++)
 					{
 						if (ListOrders[i].GetComponent<ListOrder>().checkCus == false)
@@ -410,6 +411,7 @@ public class GameManage : MonoBehaviour
 				}
 			break;
 			case 2: case 6: case 7: case 8: case 10:
+				_checkInitCus = false;
 				for (int i = 0; i < 4; i++)
 				{
 					if (ListOrders[i].GetComponent<ListOrder>().checkCus == false)
