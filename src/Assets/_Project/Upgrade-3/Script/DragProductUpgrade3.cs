@@ -916,17 +916,18 @@ public class DragProductUpgrade3 : MonoBehaviour,IPointerDownHandler{
 		popupInfo.SetActive(true);
 		infoProduct3=popupInfo.GetComponent<SetInfoProduct3>();
 		infoProduct3._price=int.Parse(txtPrice.text);
+		infoProduct3._priceGem=priceGem;
 		infoProduct3.idProductItem=idProduct;
 		infoProduct3.nameItem.text=_nameItem;
 		switch(_type3)
 		{
 			case Product_Type3.Pan_Burrito:
 				infoProduct3._typeName=_type3;
-				txt1.text=GameSetting.Dish_Hotdog_Num.ToString();
+				txt1.text=GameSetting.Round_Pan_Num.ToString();
 
-				txt2.text=(GameSetting.Dish_Hotdog_Num+1).ToString();
-				ShowInfo(idProduct,GameSetting.Dish_Hotdog_Num,txt3);
-				ShowInfo(idProduct,GameSetting.Dish_Hotdog_Num+1,txt4);
+				txt2.text=(GameSetting.Round_Pan_Num+1).ToString();
+				ShowInfo(idProduct,GameSetting.Round_Pan_Num,txt3);
+				ShowInfo(idProduct,GameSetting.Round_Pan_Num+1,txt4);
 				infoProduct3.setNew=int.Parse(txt4.text);
 
 				break;
@@ -952,120 +953,120 @@ public class DragProductUpgrade3 : MonoBehaviour,IPointerDownHandler{
 				break;
 			case Product_Type3.Burrito:
 				infoProduct3._typeName=_type3;
-				if(GameSetting.BurgerUp>0)
-					ShowInfo(idProduct,GameSetting.BurgerUp,txt1);
+				if(GameSetting.R3_BurritoUp>0)
+					ShowInfo(idProduct,GameSetting.R3_BurritoUp,txt1);
 				else
 					txt1.text="0";
-				ShowInfo(idProduct,GameSetting.BurgerUp+1,txt2);
+				ShowInfo(idProduct,GameSetting.R3_BurritoUp+1,txt2);
 				infoProduct3.setNew=int.Parse(txt2.text);
 				break;
 			case Product_Type3.Taco:
 				infoProduct3._typeName=_type3;
-				if(GameSetting.HotdogUp>0)
-					ShowInfo(idProduct,GameSetting.HotdogUp,txt1);
+				if(GameSetting.R3_TacoUp>0)
+					ShowInfo(idProduct,GameSetting.R3_TacoUp,txt1);
 				else{
 					txt1.text="0";
 				}
-				ShowInfo(idProduct,GameSetting.HotdogUp+1,txt2);
+				ShowInfo(idProduct,GameSetting.R3_TacoUp+1,txt2);
 				infoProduct3.setNew=int.Parse(txt2.text);
 				break;
 			case Product_Type3.Meat:
 				infoProduct3._typeName=_type3;
-				if(GameSetting.MeatUp>0)
-					ShowInfo(idProduct,GameSetting.MeatUp,txt1);
+				if(GameSetting.R3_Meat2Up>0)
+					ShowInfo(idProduct,GameSetting.R3_Meat2Up,txt1);
 				else{
 					txt1.text="0";
 				}
-				ShowInfo(idProduct,GameSetting.MeatUp+1,txt2);
+				ShowInfo(idProduct,GameSetting.R3_Meat2Up+1,txt2);
 				infoProduct3.setNew=int.Parse(txt2.text);
 				break;
 			case Product_Type3.Cheese:
 				infoProduct3._typeName=_type3;
-				if(GameSetting.SausageUp>0)
-					ShowInfo(idProduct,GameSetting.SausageUp,txt1);
+				if(GameSetting.R3_Cheese2Up>0)
+					ShowInfo(idProduct,GameSetting.R3_Cheese2Up,txt1);
 				else{
 					txt1.text="0";
 				}
-				ShowInfo(idProduct,GameSetting.SausageUp+1,txt2);
+				ShowInfo(idProduct,GameSetting.R3_Cheese2Up+1,txt2);
 				infoProduct3.setNew=int.Parse(txt2.text);
 				break;
 			case Product_Type3.Guacaole:
 				infoProduct3._typeName=_type3;
-				if(GameSetting.TomatoUp>0)
-					ShowInfo(idProduct,GameSetting.TomatoUp,txt1);
+				if(GameSetting.R3_GuacaoleUp>0)
+					ShowInfo(idProduct,GameSetting.R3_GuacaoleUp,txt1);
 				else{
 					txt1.text="0";
 				}
-				ShowInfo(idProduct,GameSetting.TomatoUp+1,txt2);
+				ShowInfo(idProduct,GameSetting.R3_GuacaoleUp+1,txt2);
 				infoProduct3.setNew=int.Parse(txt2.text);
 				break;
 			case Product_Type3.Chilli:
 				infoProduct3._typeName=_type3;
-				if(GameSetting.ChetkupUp>0)
-					ShowInfo(idProduct,GameSetting.ChetkupUp,txt1);
+				if(GameSetting.R3_ChilliUp>0)
+					ShowInfo(idProduct,GameSetting.R3_ChilliUp,txt1);
 				else{
 					txt1.text="0";
 				}
-				ShowInfo(idProduct,GameSetting.ChetkupUp+1,txt2);
+				ShowInfo(idProduct,GameSetting.R3_ChilliUp+1,txt2);
 				infoProduct3.setNew=int.Parse(txt2.text);
 				break;
 			 case Product_Type3.Coke:
 				infoProduct3._typeName=_type3;
-				txt1.text=GameSetting.R3_CokeUp.ToString();
+				txt1.text=GameSetting.CokeUp.ToString();
 
-				txt2.text=(GameSetting.R3_CokeUp+1).ToString();
-				ShowInfo(idProduct,GameSetting.R3_CokeUp,txt3);
-				ShowInfo(idProduct,GameSetting.R3_CokeUp+1,txt4);
+				txt2.text=(GameSetting.CokeUp+1).ToString();
+				ShowInfo(idProduct,GameSetting.CokeUp,txt3);
+				ShowInfo(idProduct,GameSetting.CokeUp+1,txt4);
 				infoProduct3.setNew=int.Parse(txt4.text);
 				break;
 			case Product_Type3.Soda:
 				infoProduct3._typeName=_type3;
-				if(GameSetting.SodaUp>0)
-					ShowInfo(idProduct,GameSetting.SodaUp,txt1);
+				if(GameSetting.R3_Soda2Up>0)
+					ShowInfo(idProduct,GameSetting.R3_Soda2Up,txt1);
 				else{
 					txt1.text="0";
 				}
-				ShowInfo(idProduct,GameSetting.SodaUp+1,txt2);
+				ShowInfo(idProduct,GameSetting.R3_Soda2Up+1,txt2);
 				infoProduct3.setNew=int.Parse(txt2.text);
 				break;
 			case Product_Type3.Yorgurt:
 				infoProduct3._typeName=_type3;
-				if(GameSetting.CheeseUp>0)
-					ShowInfo(idProduct,GameSetting.CheeseUp,txt1);
+				if(GameSetting.R3_YorgurtUp>0)
+					ShowInfo(idProduct,GameSetting.R3_YorgurtUp,txt1);
 				else{
 					txt1.text="0";
 				}
-				ShowInfo(idProduct,GameSetting.CheeseUp+1,txt2);
+				ShowInfo(idProduct,GameSetting.R3_YorgurtUp+1,txt2);
 				infoProduct3.setNew=int.Parse(txt2.text);
 				break;
 			case Product_Type3.Salad:
 				infoProduct3._typeName=_type3;
-				if(GameSetting.LettuceUp>0)
-					ShowInfo(idProduct,GameSetting.LettuceUp,txt1);
+				if(GameSetting.R3_SaladUp>0)
+					ShowInfo(idProduct,GameSetting.R3_SaladUp,txt1);
 				else{
 					txt1.text="0";
 				}
-				ShowInfo(idProduct,GameSetting.LettuceUp+1,txt2);
+				ShowInfo(idProduct,GameSetting.R3_SaladUp+1,txt2);
 				infoProduct3.setNew=int.Parse(txt2.text);
 				break;
 			case Product_Type3.MachineNacho:
 				infoProduct3._typeName=_type3;
-				if(GameSetting.MachineUp>0)
-					ShowInfo(idProduct,GameSetting.MachineUp,txt1);
+				if(GameSetting.R3_MachineNachoUp>0)
+					ShowInfo(idProduct,GameSetting.R3_MachineNachoUp,txt1);
 				else{
 					txt1.text="0";
 				}
-				ShowInfo(idProduct,GameSetting.MachineUp+1,txt2);
+				ShowInfo(idProduct,GameSetting.R3_MachineNachoUp+1,txt2);
 				infoProduct3.setNew=int.Parse(txt2.text);
 				break;
 			case Product_Type3.Nacho:
 				infoProduct3._typeName=_type3;
-				if(GameSetting.FriedUp>0)
-					ShowInfo(idProduct,GameSetting.FriedUp,txt1);
+				if(GameSetting.R3_NachoUp>0)
+					ShowInfo(idProduct,GameSetting.R3_NachoUp,txt1);
 				else{
 					txt1.text="0";
 				}
-				ShowInfo(idProduct,GameSetting.FriedUp+1,txt2);
+				ShowInfo(idProduct,GameSetting.R3_NachoUp+1,txt2);
 				infoProduct3.setNew=int.Parse(txt2.text);
 				break;
 		}
