@@ -840,16 +840,17 @@ public class DragProductUpgrade7 : MonoBehaviour, UnityEngine.EventSystems.IPoin
 		popupInfo.SetActive(true);
 		infoProduct7 = popupInfo.GetComponent<SetInfoProduct7>();
 		infoProduct7._price = int.Parse(txtPrice.text);
+		infoProduct7._priceGem = priceGem;
 		infoProduct7.idProductItem = idProduct;
 		infoProduct7.nameItem.text = _nameItem;
 		switch(_type7)
 		{
 		case Product_Type7.Pan_Burrito:
 			infoProduct7._typeName = _type7;
-			txt1.text = GameSetting.Dish_Hotdog_Num.ToString();
-			txt2.text = (GameSetting.Dish_Hotdog_Num + 1).ToString();
-			ShowInfo (idProduct, GameSetting.Dish_Hotdog_Num, txt3);
-			ShowInfo (idProduct, GameSetting.Dish_Hotdog_Num+1, txt4);
+			txt1.text = GameSetting.Round_Pan_Num.ToString();
+			txt2.text = (GameSetting.Round_Pan_Num + 1).ToString();
+			ShowInfo (idProduct, GameSetting.Round_Pan_Num, txt3);
+			ShowInfo (idProduct, GameSetting.Round_Pan_Num+1, txt4);
 			infoProduct7.setNew = int.Parse (txt4.text);
 			break;
 		case Product_Type7.Pan_Taco:
@@ -872,153 +873,153 @@ public class DragProductUpgrade7 : MonoBehaviour, UnityEngine.EventSystems.IPoin
 			break;
 		case Product_Type7.Burrito:
 			infoProduct7._typeName = _type7;
-			if(GameSetting.BurgerUp >0)
+			if(GameSetting.R7_BurritoUp >0)
 			{
-				ShowInfo(idProduct,GameSetting.BurgerUp,txt1);
+				ShowInfo(idProduct,GameSetting.R7_BurritoUp,txt1);
 			}
 			else
 			{
 				txt1.text = "0";
 			}
-			ShowInfo(idProduct,GameSetting.BurgerUp+1,txt2);
+			ShowInfo(idProduct,GameSetting.R7_BurritoUp+1,txt2);
 			infoProduct7.setNew = int.Parse (txt2.text);
 			break;
 		case Product_Type7.Taco:
 			infoProduct7._typeName = _type7;
-			if(GameSetting.HotdogUp >0)
+			if(GameSetting.R7_TacoUp >0)
 			{
-				ShowInfo(idProduct,GameSetting.HotdogUp,txt1);
+				ShowInfo(idProduct,GameSetting.R7_TacoUp,txt1);
 			}
 			else
 			{
 				txt1.text = "0";
 			}
-			ShowInfo(idProduct,GameSetting.HotdogUp+1,txt2);
+			ShowInfo(idProduct,GameSetting.R7_TacoUp+1,txt2);
 			infoProduct7.setNew = int.Parse (txt2.text);
 			break;
 		case Product_Type7.Meat:
 			infoProduct7._typeName = _type7;
-			if(GameSetting.MeatUp >0)
+			if(GameSetting.R7_Meat2Up >0)
 			{
-				ShowInfo(idProduct,GameSetting.MeatUp,txt1);
+				ShowInfo(idProduct,GameSetting.R7_Meat2Up,txt1);
 			}
 			else
 			{
 				txt1.text = "0";
 			}
-			ShowInfo(idProduct,GameSetting.MeatUp +1,txt2);
+			ShowInfo(idProduct,GameSetting.R7_Meat2Up +1,txt2);
 			infoProduct7.setNew = int.Parse (txt2.text);
 			break;
 		case Product_Type7.Cheese:
 			infoProduct7._typeName = _type7;
-			if(GameSetting.SausageUp >0)
+			if(GameSetting.R7_Cheese2Up >0)
 			{
-				ShowInfo(idProduct,GameSetting.SausageUp,txt1);
+				ShowInfo(idProduct,GameSetting.R7_Cheese2Up,txt1);
 			}
 			else
 			{
 				txt1.text = "0";
 			}
-			ShowInfo(idProduct,GameSetting.SausageUp+1,txt2);
+			ShowInfo(idProduct,GameSetting.R7_Cheese2Up+1,txt2);
 			infoProduct7.setNew = int.Parse (txt2.text);
 			break;
 		case Product_Type7.Guacaole:
 			infoProduct7._typeName = _type7;
-			if(GameSetting.TomatoUp >0)
+			if(GameSetting.R7_GuacaoleUp >0)
 			{
-				ShowInfo(idProduct,GameSetting.TomatoUp,txt1);
+				ShowInfo(idProduct,GameSetting.R7_GuacaoleUp,txt1);
 			}
 			else
 			{
 				txt1.text = "0";
 			}
-			ShowInfo(idProduct,GameSetting.TomatoUp+1,txt2);
+			ShowInfo(idProduct,GameSetting.R7_GuacaoleUp+1,txt2);
 			infoProduct7.setNew = int.Parse (txt2.text);
 			break;
 		case Product_Type7.Chilli:
 			infoProduct7._typeName = _type7;
-			if(GameSetting.ChetkupUp >0)
+			if(GameSetting.R7_ChilliUp >0)
 			{
-				ShowInfo(idProduct,GameSetting.ChetkupUp,txt1);
+				ShowInfo(idProduct,GameSetting.R7_ChilliUp,txt1);
 			}
 			else
 			{
 				txt1.text = "0";
 			}
-			ShowInfo(idProduct,GameSetting.ChetkupUp+1,txt2);
+			ShowInfo(idProduct,GameSetting.R7_ChilliUp+1,txt2);
 			infoProduct7.setNew = int.Parse (txt2.text);
 			break;
 		case Product_Type7.Coke:
 			infoProduct7._typeName = _type7;
-			txt1.text = GameSetting.R7_CokeUp.ToString();
-			txt2.text = (GameSetting.R7_CokeUp + 1).ToString();
-			ShowInfo (idProduct, GameSetting.R7_CokeUp, txt3);
-			ShowInfo (idProduct, GameSetting.R7_CokeUp+1, txt4);
+			txt1.text = GameSetting.CokeUp.ToString();
+			txt2.text = (GameSetting.CokeUp + 1).ToString();
+			ShowInfo (idProduct, GameSetting.CokeUp, txt3);
+			ShowInfo (idProduct, GameSetting.CokeUp+1, txt4);
 			infoProduct7.setNew = int.Parse (txt4.text);
 			break;
 		case Product_Type7.Soda:
 			infoProduct7._typeName = _type7;
-			if(GameSetting.SodaUp >0)
+			if(GameSetting.R7_Soda2Up >0)
 			{
-				ShowInfo(idProduct,GameSetting.SodaUp,txt1);
+				ShowInfo(idProduct,GameSetting.R7_Soda2Up,txt1);
 			}
 			else
 			{
 				txt1.text = "0";
 			}
-			ShowInfo(idProduct,GameSetting.SodaUp+1,txt2);
+			ShowInfo(idProduct,GameSetting.R7_Soda2Up+1,txt2);
 			infoProduct7.setNew = int.Parse (txt2.text);
 			break;
 		case Product_Type7.Yorgurt:
 			infoProduct7._typeName = _type7;
-			if(GameSetting.CheeseUp >0)
+			if(GameSetting.R7_YorgurtUp >0)
 			{
-				ShowInfo(idProduct,GameSetting.CheeseUp,txt1);
+				ShowInfo(idProduct,GameSetting.R7_YorgurtUp,txt1);
 			}
 			else
 			{
 				txt1.text = "0";
 			}
-			ShowInfo(idProduct,GameSetting.CheeseUp+1,txt2);
+			ShowInfo(idProduct,GameSetting.R7_YorgurtUp+1,txt2);
 			infoProduct7.setNew = int.Parse (txt2.text);
 			break;
 		case Product_Type7.Salad:
 			infoProduct7._typeName = _type7;
-			if(GameSetting.LettuceUp >0)
+			if(GameSetting.R7_SaladUp >0)
 			{
-				ShowInfo(idProduct,GameSetting.LettuceUp,txt1);
+				ShowInfo(idProduct,GameSetting.R7_SaladUp,txt1);
 			}
 			else
 			{
 				txt1.text = "0";
 			}
-			ShowInfo(idProduct,GameSetting.LettuceUp+1,txt2);
+			ShowInfo(idProduct,GameSetting.R7_SaladUp+1,txt2);
 			infoProduct7.setNew = int.Parse (txt2.text);
 			break;
 		case Product_Type7.MachineNacho:
 			infoProduct7._typeName = _type7;
-			if(GameSetting.MachineUp >0)
+			if(GameSetting.R7_MachineNachoUp >0)
 			{
-				ShowInfo(idProduct,GameSetting.MachineUp,txt1);
+				ShowInfo(idProduct,GameSetting.R7_MachineNachoUp,txt1);
 			}
 			else
 			{
 				txt1.text = "0";
 			}
-			ShowInfo(idProduct,GameSetting.MachineUp+1,txt2);
+			ShowInfo(idProduct,GameSetting.R7_MachineNachoUp+1,txt2);
 			infoProduct7.setNew = int.Parse (txt2.text);
 			break;
 		case Product_Type7.Nacho:
 			infoProduct7._typeName = _type7;
-			if(GameSetting.FriedUp >0)
+			if(GameSetting.R7_NachoUp >0)
 			{
-				ShowInfo(idProduct,GameSetting.FriedUp,txt1);
+				ShowInfo(idProduct,GameSetting.R7_NachoUp,txt1);
 			}
 			else
 			{
 				txt1.text = "0";
 			}
-			ShowInfo(idProduct,GameSetting.FriedUp+1,txt2);
+			ShowInfo(idProduct,GameSetting.R7_NachoUp+1,txt2);
 			infoProduct7.setNew = int.Parse (txt2.text);
 			break;
 		}
