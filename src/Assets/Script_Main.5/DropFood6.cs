@@ -75,9 +75,9 @@ public class DropFood6 : MonoBehaviour, IDropHandler
             }
             if (Manage.SetState_ListDish_Bugger["Bugger" + i] == 107)
             {
-                Manage.ListDish_Bugger[i].GetComponent<DragOderFood6>().idFood = 40005;
-                Manage.SetState_ListDish_Bugger["Bugger" + i] = 6;
-                Manage.Bugger[i].sprite = Resources.Load<Sprite>("Downloaded Map2/Restaurant6/Up" + GameSetting.R6_BurritoUp + "/burrito_5");
+                Manage.ListDish_Bugger[i].GetComponent<DragOderFood6>().idFood = 40017;
+                Manage.SetState_ListDish_Bugger["Bugger" + i] = 13;
+                Manage.Bugger[i].sprite = Resources.Load<Sprite>("Downloaded Map2/Restaurant6/Up" + GameSetting.R6_BurritoUp + "/burrito_9");
                 a = 1;
                 SoundManager.instance.Sound_TapFood();
             }
