@@ -72,9 +72,9 @@ public class DropFood5 : MonoBehaviour, IDropHandler {
             }
             if (Manage.SetState_ListDish_Bugger["Bugger" + i] == 107)
             {
-                Manage.ListDish_Bugger[i].GetComponent<DragOderFood5>().idFood = 30005;
-                Manage.SetState_ListDish_Bugger["Bugger" + i] = 6;
-                Manage.Bugger[i].sprite = Resources.Load<Sprite>("Downloaded Map2/Restaurant5/Up" + GameSetting.R5_BurritoUp + "/burrito_5");
+                Manage.ListDish_Bugger[i].GetComponent<DragOderFood5>().idFood = 30017;
+                Manage.SetState_ListDish_Bugger["Bugger" + i] = 13;
+                Manage.Bugger[i].sprite = Resources.Load<Sprite>("Downloaded Map2/Restaurant5/Up" + GameSetting.R5_BurritoUp + "/burrito_9");
                 dd = 1;
                 SoundManager.instance.Sound_TapFood();
             }
