@@ -72,9 +72,9 @@ public class DropFood4 : MonoBehaviour, IDropHandler
             }
             if (Manage.SetState_ListDish_Bugger["Bugger" + i] == 107)
             {
-                Manage.ListDish_Bugger[i].GetComponent<DragOderFood4>().idFood = 20005;
-                Manage.SetState_ListDish_Bugger["Bugger" + i] = 6;
-                Manage.Bugger[i].sprite = Resources.Load<Sprite>("Restaurant4/Up" + GameSetting.R4_BurritoUp + "/burrito_5");
+                Manage.ListDish_Bugger[i].GetComponent<DragOderFood4>().idFood = 20017;
+                Manage.SetState_ListDish_Bugger["Bugger" + i] = 13;
+                Manage.Bugger[i].sprite = Resources.Load<Sprite>("Restaurant4/Up" + GameSetting.R4_BurritoUp + "/burrito_9");
                 a = 1;
                 SoundManager.instance.Sound_TapFood();
             }
