@@ -75,9 +75,9 @@ public class DropFood7 : MonoBehaviour, IDropHandler
 			}
 			if (Manage.SetState_ListDish_Bugger ["Bugger" + i] == 107)
 			{
-				Manage.ListDish_Bugger [i].GetComponent<DragOderFood7>().idFood = 50005;
-				Manage.SetState_ListDish_Bugger ["Bugger" + i] = 6;
-				Manage.Bugger [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_BurritoUp+"/burrito_5") as Sprite;
+				Manage.ListDish_Bugger [i].GetComponent<DragOderFood7>().idFood = 50017;
+				Manage.SetState_ListDish_Bugger ["Bugger" + i] = 13;
+				Manage.Bugger [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_BurritoUp+"/burrito_9") as Sprite;
 				temp=1;
 				SoundManager.instance.Sound_TapFood();
 			}
