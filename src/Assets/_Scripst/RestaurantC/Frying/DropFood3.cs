@@ -75,9 +75,9 @@ public class DropFood3 : MonoBehaviour, IDropHandler
             }
             if (Manage.SetState_ListDish_Bugger["Bugger" + i] == 107)
             {
-                Manage.ListDish_Bugger[i].GetComponent<DragOderFood3>().idFood = 10005;
-                Manage.SetState_ListDish_Bugger["Bugger" + i] = 6;
-                Manage.Bugger[i].sprite = Resources.Load<Sprite>("Restaurant3/Up" + GameSetting.R3_BurritoUp + "/burrito_5");
+                Manage.ListDish_Bugger[i].GetComponent<DragOderFood3>().idFood = 10017;
+                Manage.SetState_ListDish_Bugger["Bugger" + i] = 13;
+                Manage.Bugger[i].sprite = Resources.Load<Sprite>("Restaurant3/Up" + GameSetting.R3_BurritoUp + "/burrito_9");
                 a = 1;
                 SoundManager.instance.Sound_TapFood();
             }
