@@ -118,15 +118,21 @@ public class Restaurants2To7Tests : GameTest
 		Assert.Empty(EngineHost.Errors);
 	}
 
-	// With every topping shown, dragging them onto the dishes builds each burrito and taco (LevelHost.Cook checks the id).
+	// With every topping shown, dragging them onto the dishes builds each burrito and taco (LevelHost.Cook checks the id),
+	// in any order: guacamole, yogurt and salad, then chilli, make the burrito with all four.
 	[Theory]
 	[MemberData(nameof(Restaurants))]
 	public void ToppingsDraggedOntoTheDishesBuildTheBurritosAndTacos(int r)
 	{
-		PlayerPrefs.SetInt((r == 2 ? "" : "R" + r + "_") + "Disk1Up", 2);
+		PlayerPrefs.SetInt((r == 2 ? "" : "R" + r + "_") + "Disk1Up", 3);
 		LevelHost.Play(LevelHost.FirstLevel(r) + 5);
 		int off = LevelHost.Offset(r);
 		foreach (int k in new[] { 5, 6, 11 }) LevelHost.Cook(off + k);
+		GameObject plate = LevelHost.Cook(off + 1);
+		foreach (string topping in new[] { "btnGuacaole", "btnYogurt", "btnSalad" }) EngineHost.Drag(LevelHost.Find(topping), plate);
+		Assert.Equal(off + 17, Part(plate, "DragOderFood", r).idFood);
+		EngineHost.Drag(LevelHost.Find("btnChilli"), plate);
+		Assert.Equal(off + 5, Part(plate, "DragOderFood", r).idFood);
 		Assert.Empty(EngineHost.Errors);
 	}
 

@@ -76,9 +76,9 @@ public class DropFood1 : MonoBehaviour, IDropHandler
 			}
 			if(Manage.SetState_ListDish_Bugger["Bugger"+i]==107)
 			{
-				Manage.ListDish_Bugger[i].GetComponent<DragOderFood1>().idFood = 5;
-				Manage.SetState_ListDish_Bugger["Bugger"+i] = 6;
-				Manage.Bugger[i].sprite = Resources.Load <Sprite>("Restaurant2/Up"+GameSetting.BurritoUp+"/burrito_5");
+				Manage.ListDish_Bugger[i].GetComponent<DragOderFood1>().idFood = 17;
+				Manage.SetState_ListDish_Bugger["Bugger"+i] = 13;
+				Manage.Bugger[i].sprite = Resources.Load <Sprite>("Restaurant2/Up"+GameSetting.BurritoUp+"/burrito_9");
 				p=1;
 				SoundManager.instance.Sound_TapFood();
 			}
