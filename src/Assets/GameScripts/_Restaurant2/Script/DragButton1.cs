@@ -143,7 +143,7 @@ public class DragButton1 : MonoBehaviour, IPointerExitHandler, IPointerDownHandl
                 break;
             case Function.Salad:
                 LoadPrice(9, GameSetting.SaladUp);
-                GameSetting.PriceSalad = 5;
+                GameSetting.PriceSalad = Price;
                 break;
             case Function.Guacaole:
                 LoadPrice(10, GameSetting.GuacaoleUp);
