@@ -140,7 +140,7 @@ public class DragButton4 : MonoBehaviour, IPointerDownHandler, IPointerExitHandl
                 break;
             case Function.Salad:
                 LoadPrice(9, GameSetting.R4_SaladUp);
-                GameSetting.R4_PriceSalad = 5;
+                GameSetting.R4_PriceSalad = Price;
                 break;
             case Function.Guacaole:
                 LoadPrice(10, GameSetting.R4_GuacaoleUp);
