@@ -93,7 +93,7 @@ public class DragButton6 : MonoBehaviour, IPointerDownHandler, IPointerExitHandl
                 break;
             case Function.Salad:
                 LoadPrice (9,GameSetting.R6_SaladUp);
-                GameSetting.R6_PriceSalad = 5;
+                GameSetting.R6_PriceSalad = Price;
                 break;
             case Function.Guacaole:
                 LoadPrice (10,GameSetting.R6_GuacaoleUp);
