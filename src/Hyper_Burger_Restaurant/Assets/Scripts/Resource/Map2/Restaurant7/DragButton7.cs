@@ -106,7 +106,7 @@ public class DragButton7 : MonoBehaviour, IPointerDownHandler, IPointerExitHandl
 			break;
 		case Function.Salad:
 			LoadPrice (9,GameSetting.R7_SaladUp);
-			GameSetting.R7_PriceSalad = 5;
+			GameSetting.R7_PriceSalad = Price;
 			break;
 		case Function.Guacaole:
 			LoadPrice (10,GameSetting.R7_GuacaoleUp);
