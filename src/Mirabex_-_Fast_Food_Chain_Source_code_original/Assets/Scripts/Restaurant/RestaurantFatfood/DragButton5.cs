@@ -140,7 +140,7 @@ public class DragButton5 : MonoBehaviour, IPointerDownHandler, IPointerExitHandl
                 break;
             case Function.Salad:
                 LoadPrice(9, GameSetting.R5_SaladUp);
-                GameSetting.R5_PriceSalad = 5;
+                GameSetting.R5_PriceSalad = Price;
                 break;
             case Function.Guacaole:
                 LoadPrice(10, GameSetting.R5_GuacaoleUp);
