@@ -44,7 +44,7 @@ public class Restaurants2To7Tests : GameTest
 	}
 
 	// Customers order the restaurant's own foods, priced from its own table (its burrito made dearer here) and doubled
-	// by the double-coin boost (not the salad, a fixed 5); each served item goes to the one who waited longest for it
+	// by the double-coin boost; each served item goes to the one who waited longest for it
 	// (customers are patient here; their tips free the counters). A served glass is empty until its clock fills it again.
 	[Theory]
 	[MemberData(nameof(RestaurantsAndBoost))]
@@ -66,7 +66,7 @@ public class Restaurants2To7Tests : GameTest
 			order = (int[])customer.idFood.Clone();
 			Assert.All(order, id => Assert.Contains(id, new[] { 0, off + 1, off + 2, off + 12 }));
 			foreach (int id in order)
-				if (id != 0) price += id == off + 12 ? x * Price(r, 13) : x * (10 + r + Price(r, 7)) + (id == off + 2 ? 5 : 0);
+				if (id != 0) price += id == off + 12 ? x * Price(r, 13) : x * (10 + r + Price(r, 7) + (id == off + 2 ? Price(r, 9) : 0));
 			LevelHost.Serve(customer);
 			Assert.Equal(price, GameSetting.Current_Coins);
 			EngineHost.Steps(10, 0.1f);
@@ -202,7 +202,7 @@ public class Restaurants2To7Tests : GameTest
 		Assert.Equal(1, Manage.CountCus);
 		EngineHost.Click(TutorialRes2.instance.Tutorial[7].transform.Find("btnDish1").gameObject);
 		Assert.Equal("PlayerDone", first.tag);
-		Assert.Equal(GameSetting.PriceBurrito + GameSetting.PriceCheese + 5, GameSetting.Current_Coins);
+		Assert.Equal(GameSetting.PriceBurrito + GameSetting.PriceCheese + GameSetting.PriceSalad, GameSetting.Current_Coins);
 		Assert.False(TutorialRes2.isTutorial);
 		Assert.True(PlayerPrefs.HasKey("TutorialRes2Day1"));
 		Assert.False(Manage.Bugger[0].gameObject.activeSelf);

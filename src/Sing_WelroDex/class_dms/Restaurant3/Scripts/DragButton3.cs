@@ -136,7 +136,7 @@ public class DragButton3 : MonoBehaviour, IPointerDownHandler, IPointerExitHandl
 
 		   case Function.Salad:
 			LoadPrice(9, GameSetting.R3_SaladUp);
-			GameSetting.R3_PriceSalad = 5;
+			GameSetting.R3_PriceSalad = Price;
 		   break;
 		
 		   case Function.Guacaole:
