@@ -37,7 +37,7 @@ public class DropFood7 : MonoBehaviour, IDropHandler
 			{
 				Manage.ListDish_Bugger [i].GetComponent<DragOderFood7>().idFood = 50002;
 				Manage.SetState_ListDish_Bugger ["Bugger" + i] = 3;
-				Manage.Bugger [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_BurritoUp+"/burrito_2") as Sprite;
+				Manage.Bugger [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_BurritoUp+"/burrito_2");
 				temp=1;
 				SoundManager.instance.Sound_Salad();
 			}
@@ -45,7 +45,7 @@ public class DropFood7 : MonoBehaviour, IDropHandler
 			{
 				Manage.ListDish_Bugger [i].GetComponent<DragOderFood7>().idFood = 50003;
 				Manage.SetState_ListDish_Bugger ["Bugger" + i] = 4;
-				Manage.Bugger [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_BurritoUp+"/burrito_3") as Sprite;
+				Manage.Bugger [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_BurritoUp+"/burrito_3");
 				temp=1;
 				SoundManager.instance.Sound_TapFood();
 			}
@@ -53,7 +53,7 @@ public class DropFood7 : MonoBehaviour, IDropHandler
 			{
 				Manage.ListDish_Bugger [i].GetComponent<DragOderFood7>().idFood = 50016;
 				Manage.SetState_ListDish_Bugger ["Bugger" + i] = 12;
-				Manage.Bugger [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_BurritoUp+"/burrito_7") as Sprite;
+				Manage.Bugger [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_BurritoUp+"/burrito_7");
 				temp=1;
 				SoundManager.instance.Sound_TapFood();
 			}
@@ -61,7 +61,7 @@ public class DropFood7 : MonoBehaviour, IDropHandler
 			{
 				Manage.ListDish_Bugger [i].GetComponent<DragOderFood7>().idFood = 50006;
 				Manage.SetState_ListDish_Bugger ["Bugger" + i] = 7;
-				Manage.Bugger [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_BurritoUp+"/burrito_6") as Sprite;
+				Manage.Bugger [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_BurritoUp+"/burrito_6");
 				temp=1;
 				SoundManager.instance.Sound_TapFood();
 			}
@@ -69,7 +69,7 @@ public class DropFood7 : MonoBehaviour, IDropHandler
 			{
 				Manage.ListDish_Bugger [i].GetComponent<DragOderFood7>().idFood = 50004;
 				Manage.SetState_ListDish_Bugger ["Bugger" + i] = 5;
-				Manage.Bugger [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_BurritoUp+"/burrito_4") as Sprite;
+				Manage.Bugger [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_BurritoUp+"/burrito_4");
 				temp=1;
 				SoundManager.instance.Sound_TapFood();
 			}
@@ -77,7 +77,7 @@ public class DropFood7 : MonoBehaviour, IDropHandler
 			{
 				Manage.ListDish_Bugger [i].GetComponent<DragOderFood7>().idFood = 50017;
 				Manage.SetState_ListDish_Bugger ["Bugger" + i] = 13;
-				Manage.Bugger [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_BurritoUp+"/burrito_9") as Sprite;
+				Manage.Bugger [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_BurritoUp+"/burrito_9");
 				temp=1;
 				SoundManager.instance.Sound_TapFood();
 			}
@@ -85,7 +85,7 @@ public class DropFood7 : MonoBehaviour, IDropHandler
 			{
 				Manage.ListDish_Bugger [i].GetComponent<DragOderFood7>().idFood = 50018;
 				Manage.SetState_ListDish_Bugger ["Bugger" + i] = 14;
-				Manage.Bugger [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_BurritoUp+"/burrito_8") as Sprite;
+				Manage.Bugger [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_BurritoUp+"/burrito_8");
 				temp=1;
 				SoundManager.instance.Sound_TapFood();
 			}
@@ -93,7 +93,7 @@ public class DropFood7 : MonoBehaviour, IDropHandler
 			{
 				Manage.ListDish_Bugger [i].GetComponent<DragOderFood7>().idFood = 50005;
 				Manage.SetState_ListDish_Bugger ["Bugger" + i] = 6;
-				Manage.Bugger [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_BurritoUp+"/burrito_5") as Sprite;
+				Manage.Bugger [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_BurritoUp+"/burrito_5");
 				temp=1;
 				SoundManager.instance.Sound_TapFood();
 			}
@@ -106,56 +106,56 @@ public class DropFood7 : MonoBehaviour, IDropHandler
 			{
 				Manage.ListDish_Hotdog [i].GetComponent<DragOderFood7>().idFood = 50008;
 				Manage.SetState_ListDish_Hotdog ["Hotdog" + i] = 4;
-				Manage.Hotdog [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_TacoUp+"/taco_2") as Sprite;
+				Manage.Hotdog [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_TacoUp+"/taco_2");
 				SoundManager.instance.Sound_Salad();
 			}
 			if (Manage.SetState_ListDish_Hotdog ["Hotdog" + i] == 109)
 			{
 				Manage.ListDish_Hotdog [i].GetComponent<DragOderFood7>().idFood = 50013;
 				Manage.SetState_ListDish_Hotdog ["Hotdog" + i] = 9;
-				Manage.Hotdog [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_TacoUp+"/taco_6") as Sprite;
+				Manage.Hotdog [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_TacoUp+"/taco_6");
 				SoundManager.instance.Sound_TapFood();
 			}
 			if (Manage.SetState_ListDish_Hotdog ["Hotdog" + i] == 108)
 			{
 				Manage.ListDish_Hotdog [i].GetComponent<DragOderFood7>().idFood = 50012;
 				Manage.SetState_ListDish_Hotdog ["Hotdog" + i] = 8;
-				Manage.Hotdog [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_TacoUp+"/taco_7") as Sprite;
+				Manage.Hotdog [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_TacoUp+"/taco_7");
 				SoundManager.instance.Sound_TapFood();
 			}
 			if (Manage.SetState_ListDish_Hotdog ["Hotdog" + i] == 105)
 			{
 				Manage.ListDish_Hotdog [i].GetComponent<DragOderFood7>().idFood = 50009;
 				Manage.SetState_ListDish_Hotdog ["Hotdog" + i] = 5;
-				Manage.Hotdog [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_TacoUp+"/taco_3") as Sprite;
+				Manage.Hotdog [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_TacoUp+"/taco_3");
 				SoundManager.instance.Sound_TapFood();
 			}
 			if (Manage.SetState_ListDish_Hotdog ["Hotdog" + i] == 308)
 			{
 				Manage.ListDish_Hotdog [i].GetComponent<DragOderFood7>().idFood = 50015;
 				Manage.SetState_ListDish_Hotdog ["Hotdog" + i] = 11;
-				Manage.Hotdog [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_TacoUp+"/taco_8") as Sprite;
+				Manage.Hotdog [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_TacoUp+"/taco_8");
 				SoundManager.instance.Sound_TapFood();
 			}
 			if (Manage.SetState_ListDish_Hotdog ["Hotdog" + i] == 209)
 			{
 				Manage.ListDish_Hotdog [i].GetComponent<DragOderFood7>().idFood = 50014;
 				Manage.SetState_ListDish_Hotdog ["Hotdog" + i] = 10;
-				Manage.Hotdog [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_TacoUp+"/taco_9") as Sprite;
+				Manage.Hotdog [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_TacoUp+"/taco_9");
 				SoundManager.instance.Sound_TapFood();
 			}
 			if (Manage.SetState_ListDish_Hotdog ["Hotdog" + i] == 208)
 			{
 				Manage.ListDish_Hotdog [i].GetComponent<DragOderFood7>().idFood = 50010;
 				Manage.SetState_ListDish_Hotdog ["Hotdog" + i] = 6;
-				Manage.Hotdog [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_TacoUp+"/taco_4") as Sprite;
+				Manage.Hotdog [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_TacoUp+"/taco_4");
 				SoundManager.instance.Sound_TapFood();
 			}
 			if (Manage.SetState_ListDish_Hotdog ["Hotdog" + i] == 508)
 			{
 				Manage.ListDish_Hotdog [i].GetComponent<DragOderFood7>().idFood = 50011;
 				Manage.SetState_ListDish_Hotdog ["Hotdog" + i] = 7;
-				Manage.Hotdog [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_TacoUp+"/taco_5") as Sprite;
+				Manage.Hotdog [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_TacoUp+"/taco_5");
 				SoundManager.instance.Sound_TapFood();
 			}
 			
@@ -169,7 +169,7 @@ public class DropFood7 : MonoBehaviour, IDropHandler
 			{
 				Manage.ListDish_Bugger [i].GetComponent<DragOderFood7>().idFood = 50100;
 				Manage.SetState_ListDish_Bugger ["Bugger" + i] = 100;
-				Manage.Bugger [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_BurritoUp+"/burrito_10") as Sprite;
+				Manage.Bugger [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_BurritoUp+"/burrito_10");
 				temp=1;
 				SoundManager.instance.Sound_TapFood();
 			}
@@ -177,7 +177,7 @@ public class DropFood7 : MonoBehaviour, IDropHandler
 			{
 				Manage.ListDish_Bugger [i].GetComponent<DragOderFood7>().idFood = 50003;
 				Manage.SetState_ListDish_Bugger ["Bugger" + i] = 4;
-				Manage.Bugger [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_BurritoUp+"/burrito_3") as Sprite;
+				Manage.Bugger [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_BurritoUp+"/burrito_3");
 				temp=1;
 				SoundManager.instance.Sound_TapFood();
 			}
@@ -185,7 +185,7 @@ public class DropFood7 : MonoBehaviour, IDropHandler
 			{
 				Manage.ListDish_Bugger [i].GetComponent<DragOderFood7>().idFood = 50116;
 				Manage.SetState_ListDish_Bugger ["Bugger" + i] = 112;
-				Manage.Bugger [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_BurritoUp+"/burrito_11") as Sprite;
+				Manage.Bugger [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_BurritoUp+"/burrito_11");
 				temp=1;
 				SoundManager.instance.Sound_TapFood();
 			}
@@ -193,7 +193,7 @@ public class DropFood7 : MonoBehaviour, IDropHandler
 			{
 				Manage.ListDish_Bugger [i].GetComponent<DragOderFood7>().idFood = 50106;
 				Manage.SetState_ListDish_Bugger ["Bugger" + i] = 107;
-				Manage.Bugger [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_BurritoUp+"/burrito_12") as Sprite;
+				Manage.Bugger [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_BurritoUp+"/burrito_12");
 				temp=1;
 				SoundManager.instance.Sound_TapFood();
 			}
@@ -201,7 +201,7 @@ public class DropFood7 : MonoBehaviour, IDropHandler
 			{
 				Manage.ListDish_Bugger [i].GetComponent<DragOderFood7>().idFood = 50017;
 				Manage.SetState_ListDish_Bugger ["Bugger" + i] = 13;
-				Manage.Bugger [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_BurritoUp+"/burrito_9") as Sprite;
+				Manage.Bugger [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_BurritoUp+"/burrito_9");
 				temp=1;
 				SoundManager.instance.Sound_TapFood();
 			}
@@ -209,7 +209,7 @@ public class DropFood7 : MonoBehaviour, IDropHandler
 			{
 				Manage.ListDish_Bugger [i].GetComponent<DragOderFood7>().idFood = 50004;
 				Manage.SetState_ListDish_Bugger ["Bugger" + i] = 5;
-				Manage.Bugger [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_BurritoUp+"/burrito_4") as Sprite;
+				Manage.Bugger [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_BurritoUp+"/burrito_4");
 				temp=1;
 				SoundManager.instance.Sound_TapFood();
 			}
@@ -217,7 +217,7 @@ public class DropFood7 : MonoBehaviour, IDropHandler
 			{
 				Manage.ListDish_Bugger [i].GetComponent<DragOderFood7>().idFood = 50216;
 				Manage.SetState_ListDish_Bugger ["Bugger" + i] = 212;
-				Manage.Bugger [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_BurritoUp+"/burrito_13") as Sprite;
+				Manage.Bugger [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_BurritoUp+"/burrito_13");
 				temp=1;
 				SoundManager.instance.Sound_TapFood();
 			}
@@ -225,7 +225,7 @@ public class DropFood7 : MonoBehaviour, IDropHandler
 			{
 				Manage.ListDish_Bugger [i].GetComponent<DragOderFood7>().idFood = 50005;
 				Manage.SetState_ListDish_Bugger ["Bugger" + i] = 6;
-				Manage.Bugger [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_BurritoUp+"/burrito_5") as Sprite;
+				Manage.Bugger [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_BurritoUp+"/burrito_5");
 				temp=1;
 				SoundManager.instance.Sound_TapFood();
 			}
@@ -236,56 +236,56 @@ public class DropFood7 : MonoBehaviour, IDropHandler
 			{
 				Manage.ListDish_Hotdog [i].GetComponent<DragOderFood7>().idFood = 50109;
 				Manage.SetState_ListDish_Hotdog ["Hotdog" + i] = 105;
-				Manage.Hotdog [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_TacoUp+"/taco_10") as Sprite;
+				Manage.Hotdog [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_TacoUp+"/taco_10");
 				SoundManager.instance.Sound_TapFood();
 			}
 			if (Manage.SetState_ListDish_Hotdog ["Hotdog" + i] == 4)
 			{
 				Manage.ListDish_Hotdog [i].GetComponent<DragOderFood7>().idFood = 50009;
 				Manage.SetState_ListDish_Hotdog ["Hotdog" + i] = 5;
-				Manage.Hotdog [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_TacoUp+"/taco_3") as Sprite;
+				Manage.Hotdog [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_TacoUp+"/taco_3");
 				SoundManager.instance.Sound_TapFood();
 			}
 			if (Manage.SetState_ListDish_Hotdog ["Hotdog" + i] == 109)
 			{
 				Manage.ListDish_Hotdog [i].GetComponent<DragOderFood7>().idFood = 50213;
 				Manage.SetState_ListDish_Hotdog ["Hotdog" + i] = 209;
-				Manage.Hotdog [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_TacoUp+"/taco_13") as Sprite;
+				Manage.Hotdog [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_TacoUp+"/taco_13");
 				SoundManager.instance.Sound_TapFood();
 			}
 			if (Manage.SetState_ListDish_Hotdog ["Hotdog" + i] == 108)
 			{
 				Manage.ListDish_Hotdog [i].GetComponent<DragOderFood7>().idFood = 50212;
 				Manage.SetState_ListDish_Hotdog ["Hotdog" + i] = 208;
-				Manage.Hotdog [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_TacoUp+"/taco_14") as Sprite;
+				Manage.Hotdog [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_TacoUp+"/taco_14");
 				SoundManager.instance.Sound_TapFood();
 			}
 			if (Manage.SetState_ListDish_Hotdog ["Hotdog" + i] == 8)
 			{
 				Manage.ListDish_Hotdog [i].GetComponent<DragOderFood7>().idFood = 50010;
 				Manage.SetState_ListDish_Hotdog ["Hotdog" + i] = 6;
-				Manage.Hotdog [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_TacoUp+"/taco_4") as Sprite;
+				Manage.Hotdog [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_TacoUp+"/taco_4");
 				SoundManager.instance.Sound_TapFood();
 			}
 			if (Manage.SetState_ListDish_Hotdog ["Hotdog" + i] == 9)
 			{
 				Manage.ListDish_Hotdog [i].GetComponent<DragOderFood7>().idFood = 50014;
 				Manage.SetState_ListDish_Hotdog ["Hotdog" + i] = 10;
-				Manage.Hotdog [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_TacoUp+"/taco_9") as Sprite;
+				Manage.Hotdog [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_TacoUp+"/taco_9");
 				SoundManager.instance.Sound_TapFood();
 			}
 			if (Manage.SetState_ListDish_Hotdog ["Hotdog" + i] == 308)
 			{
 				Manage.ListDish_Hotdog [i].GetComponent<DragOderFood7>().idFood = 50512;
 				Manage.SetState_ListDish_Hotdog ["Hotdog" + i] = 508;
-				Manage.Hotdog [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_TacoUp+"/taco_16") as Sprite;
+				Manage.Hotdog [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_TacoUp+"/taco_16");
 				SoundManager.instance.Sound_TapFood();
 			}
 			if (Manage.SetState_ListDish_Hotdog ["Hotdog" + i] == 11)
 			{
 				Manage.ListDish_Hotdog [i].GetComponent<DragOderFood7>().idFood = 50011;
 				Manage.SetState_ListDish_Hotdog ["Hotdog" + i] = 7;
-				Manage.Hotdog [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_TacoUp+"/taco_5") as Sprite;
+				Manage.Hotdog [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_TacoUp+"/taco_5");
 				SoundManager.instance.Sound_TapFood();
 			}
 			
@@ -299,7 +299,7 @@ public class DropFood7 : MonoBehaviour, IDropHandler
 			{
 				Manage.ListDish_Bugger [i].GetComponent<DragOderFood7>().idFood = 50316;
 				Manage.SetState_ListDish_Bugger ["Bugger" + i] = 312;
-				Manage.Bugger [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_BurritoUp+"/burrito_14") as Sprite;
+				Manage.Bugger [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_BurritoUp+"/burrito_14");
 				temp=1;
 				SoundManager.instance.Sound_TapFood();
 			}
@@ -307,7 +307,7 @@ public class DropFood7 : MonoBehaviour, IDropHandler
 			{
 				Manage.ListDish_Bugger [i].GetComponent<DragOderFood7>().idFood = 50016;
 				Manage.SetState_ListDish_Bugger ["Bugger" + i] = 12;
-				Manage.Bugger [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_BurritoUp+"/burrito_7") as Sprite;
+				Manage.Bugger [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_BurritoUp+"/burrito_7");
 				temp=1;
 				SoundManager.instance.Sound_TapFood();
 			}
@@ -315,7 +315,7 @@ public class DropFood7 : MonoBehaviour, IDropHandler
 			{
 				Manage.ListDish_Bugger [i].GetComponent<DragOderFood7>().idFood = 50116;
 				Manage.SetState_ListDish_Bugger ["Bugger" + i] = 112;
-				Manage.Bugger [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_BurritoUp+"/burrito_11") as Sprite;
+				Manage.Bugger [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_BurritoUp+"/burrito_11");
 				temp=1;
 				SoundManager.instance.Sound_TapFood();
 			}
@@ -323,7 +323,7 @@ public class DropFood7 : MonoBehaviour, IDropHandler
 			{
 				Manage.ListDish_Bugger [i].GetComponent<DragOderFood7>().idFood = 50506;
 				Manage.SetState_ListDish_Bugger ["Bugger" + i] = 507;
-				Manage.Bugger [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_BurritoUp+"/burrito_16") as Sprite;
+				Manage.Bugger [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_BurritoUp+"/burrito_16");
 				temp=1;
 				SoundManager.instance.Sound_TapFood();
 			}
@@ -331,7 +331,7 @@ public class DropFood7 : MonoBehaviour, IDropHandler
 			{
 				Manage.ListDish_Bugger [i].GetComponent<DragOderFood7>().idFood = 50216;
 				Manage.SetState_ListDish_Bugger ["Bugger" + i] = 212;
-				Manage.Bugger [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_BurritoUp+"/burrito_13") as Sprite;
+				Manage.Bugger [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_BurritoUp+"/burrito_13");
 				temp=1;
 				SoundManager.instance.Sound_TapFood();
 			}
@@ -339,7 +339,7 @@ public class DropFood7 : MonoBehaviour, IDropHandler
 			{
 				Manage.ListDish_Bugger [i].GetComponent<DragOderFood7>().idFood = 50004;
 				Manage.SetState_ListDish_Bugger ["Bugger" + i] = 5;
-				Manage.Bugger [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_BurritoUp+"/burrito_4") as Sprite;
+				Manage.Bugger [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_BurritoUp+"/burrito_4");
 				temp=1;
 				SoundManager.instance.Sound_TapFood();
 			}
@@ -347,7 +347,7 @@ public class DropFood7 : MonoBehaviour, IDropHandler
 			{
 				Manage.ListDish_Bugger [i].GetComponent<DragOderFood7>().idFood = 50018;
 				Manage.SetState_ListDish_Bugger ["Bugger" + i] = 14;
-				Manage.Bugger [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_BurritoUp+"/burrito_8") as Sprite;
+				Manage.Bugger [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_BurritoUp+"/burrito_8");
 				temp=1;
 				SoundManager.instance.Sound_TapFood();
 			}
@@ -355,7 +355,7 @@ public class DropFood7 : MonoBehaviour, IDropHandler
 			{
 				Manage.ListDish_Bugger [i].GetComponent<DragOderFood7>().idFood = 50005;
 				Manage.SetState_ListDish_Bugger ["Bugger" + i] = 6;
-				Manage.Bugger [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_BurritoUp+"/burrito_5") as Sprite;
+				Manage.Bugger [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_BurritoUp+"/burrito_5");
 				temp=1;
 				SoundManager.instance.Sound_TapFood();
 			}
@@ -366,56 +366,56 @@ public class DropFood7 : MonoBehaviour, IDropHandler
 			{
 				Manage.ListDish_Hotdog [i].GetComponent<DragOderFood7>().idFood = 50112;
 				Manage.SetState_ListDish_Hotdog ["Hotdog" + i] = 108;
-				Manage.Hotdog [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_TacoUp+"/taco_11") as Sprite;
+				Manage.Hotdog [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_TacoUp+"/taco_11");
 				SoundManager.instance.Sound_TapFood();
 			}
 			if (Manage.SetState_ListDish_Hotdog ["Hotdog" + i] == 4)
 			{
 				Manage.ListDish_Hotdog [i].GetComponent<DragOderFood7>().idFood = 50012;
 				Manage.SetState_ListDish_Hotdog ["Hotdog" + i] = 8;
-				Manage.Hotdog [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_TacoUp+"/taco_7") as Sprite;
+				Manage.Hotdog [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_TacoUp+"/taco_7");
 				SoundManager.instance.Sound_TapFood();
 			}
 			if (Manage.SetState_ListDish_Hotdog ["Hotdog" + i] == 105)
 			{
 				Manage.ListDish_Hotdog [i].GetComponent<DragOderFood7>().idFood = 50212;
 				Manage.SetState_ListDish_Hotdog ["Hotdog" + i] = 208;
-				Manage.Hotdog [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_TacoUp+"/taco_14") as Sprite;
+				Manage.Hotdog [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_TacoUp+"/taco_14");
 				SoundManager.instance.Sound_TapFood();
 			}
 			if (Manage.SetState_ListDish_Hotdog ["Hotdog" + i] == 109)
 			{
 				Manage.ListDish_Hotdog [i].GetComponent<DragOderFood7>().idFood = 50312;
 				Manage.SetState_ListDish_Hotdog ["Hotdog" + i] = 308;
-				Manage.Hotdog [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_TacoUp+"/taco_15") as Sprite;
+				Manage.Hotdog [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_TacoUp+"/taco_15");
 				SoundManager.instance.Sound_TapFood();
 			}
 			if (Manage.SetState_ListDish_Hotdog ["Hotdog" + i] == 5)
 			{
 				Manage.ListDish_Hotdog [i].GetComponent<DragOderFood7>().idFood = 50010;
 				Manage.SetState_ListDish_Hotdog ["Hotdog" + i] = 6;
-				Manage.Hotdog [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_TacoUp+"/taco_4") as Sprite;
+				Manage.Hotdog [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_TacoUp+"/taco_4");
 				SoundManager.instance.Sound_TapFood();
 			}
 			if (Manage.SetState_ListDish_Hotdog ["Hotdog" + i] == 9)
 			{
 				Manage.ListDish_Hotdog [i].GetComponent<DragOderFood7>().idFood = 50015;
 				Manage.SetState_ListDish_Hotdog ["Hotdog" + i] = 11;
-				Manage.Hotdog [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_TacoUp+"/taco_8") as Sprite;
+				Manage.Hotdog [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_TacoUp+"/taco_8");
 				SoundManager.instance.Sound_TapFood();
 			}
 			if (Manage.SetState_ListDish_Hotdog ["Hotdog" + i] == 209)
 			{
 				Manage.ListDish_Hotdog [i].GetComponent<DragOderFood7>().idFood = 50512;
 				Manage.SetState_ListDish_Hotdog ["Hotdog" + i] = 508;
-				Manage.Hotdog [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_TacoUp+"/taco_16") as Sprite;
+				Manage.Hotdog [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_TacoUp+"/taco_16");
 				SoundManager.instance.Sound_TapFood();
 			}
 			if (Manage.SetState_ListDish_Hotdog ["Hotdog" + i] == 10)
 			{
 				Manage.ListDish_Hotdog [i].GetComponent<DragOderFood7>().idFood = 50011;
 				Manage.SetState_ListDish_Hotdog ["Hotdog" + i] = 7;
-				Manage.Hotdog [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_TacoUp+"/taco_5") as Sprite;
+				Manage.Hotdog [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_TacoUp+"/taco_5");
 				SoundManager.instance.Sound_TapFood();
 			}
 		}
@@ -428,7 +428,7 @@ public class DropFood7 : MonoBehaviour, IDropHandler
 			{
 				Manage.ListDish_Bugger [i].GetComponent<DragOderFood7>().idFood = 50406;
 				Manage.SetState_ListDish_Bugger ["Bugger" + i] = 407;
-				Manage.Bugger [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_BurritoUp+"/burrito_15") as Sprite;
+				Manage.Bugger [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_BurritoUp+"/burrito_15");
 				temp=1;
 				SoundManager.instance.Sound_TapFood();
 			}
@@ -436,7 +436,7 @@ public class DropFood7 : MonoBehaviour, IDropHandler
 			{
 				Manage.ListDish_Bugger [i].GetComponent<DragOderFood7>().idFood = 50006;
 				Manage.SetState_ListDish_Bugger ["Bugger" + i] = 7;
-				Manage.Bugger [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_BurritoUp+"/burrito_6") as Sprite;
+				Manage.Bugger [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_BurritoUp+"/burrito_6");
 				temp=1;
 				SoundManager.instance.Sound_TapFood();
 			}
@@ -444,7 +444,7 @@ public class DropFood7 : MonoBehaviour, IDropHandler
 			{
 				Manage.ListDish_Bugger [i].GetComponent<DragOderFood7>().idFood = 50106;
 				Manage.SetState_ListDish_Bugger ["Bugger" + i] = 107;
-				Manage.Bugger [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_BurritoUp+"/burrito_12") as Sprite;
+				Manage.Bugger [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_BurritoUp+"/burrito_12");
 				temp=1;
 				SoundManager.instance.Sound_TapFood();
 			}
@@ -452,7 +452,7 @@ public class DropFood7 : MonoBehaviour, IDropHandler
 			{
 				Manage.ListDish_Bugger [i].GetComponent<DragOderFood7>().idFood = 50506;
 				Manage.SetState_ListDish_Bugger ["Bugger" + i] = 507;
-				Manage.Bugger [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_BurritoUp+"/burrito_16") as Sprite;
+				Manage.Bugger [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_BurritoUp+"/burrito_16");
 				temp=1;
 				SoundManager.instance.Sound_TapFood();
 			}
@@ -460,7 +460,7 @@ public class DropFood7 : MonoBehaviour, IDropHandler
 			{
 				Manage.ListDish_Bugger [i].GetComponent<DragOderFood7>().idFood = 50018;
 				Manage.SetState_ListDish_Bugger ["Bugger" + i] = 14;
-				Manage.Bugger [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_BurritoUp+"/burrito_8") as Sprite;
+				Manage.Bugger [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_BurritoUp+"/burrito_8");
 				temp=1;
 				SoundManager.instance.Sound_TapFood();
 			}
@@ -468,7 +468,7 @@ public class DropFood7 : MonoBehaviour, IDropHandler
 			{
 				Manage.ListDish_Bugger [i].GetComponent<DragOderFood7>().idFood = 50017;
 				Manage.SetState_ListDish_Bugger ["Bugger" + i] = 13;
-				Manage.Bugger [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_BurritoUp+"/burrito_9") as Sprite;
+				Manage.Bugger [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_BurritoUp+"/burrito_9");
 				temp=1;
 				SoundManager.instance.Sound_TapFood();
 			}
@@ -476,7 +476,7 @@ public class DropFood7 : MonoBehaviour, IDropHandler
 			{
 				Manage.ListDish_Bugger [i].GetComponent<DragOderFood7>().idFood = 50216;
 				Manage.SetState_ListDish_Bugger ["Bugger" + i] = 212;
-				Manage.Bugger [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_BurritoUp+"/burrito_13") as Sprite;
+				Manage.Bugger [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_BurritoUp+"/burrito_13");
 				temp=1;
 				SoundManager.instance.Sound_TapFood();
 			}
@@ -484,7 +484,7 @@ public class DropFood7 : MonoBehaviour, IDropHandler
 			{
 				Manage.ListDish_Bugger [i].GetComponent<DragOderFood7>().idFood = 50005;
 				Manage.SetState_ListDish_Bugger ["Bugger" + i] = 6;
-				Manage.Bugger [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_BurritoUp+"/burrito_5") as Sprite;
+				Manage.Bugger [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_BurritoUp+"/burrito_5");
 				temp=1;
 				SoundManager.instance.Sound_TapFood();
 			}
@@ -495,56 +495,56 @@ public class DropFood7 : MonoBehaviour, IDropHandler
 			{
 				Manage.ListDish_Hotdog [i].GetComponent<DragOderFood7>().idFood = 50113;
 				Manage.SetState_ListDish_Hotdog ["Hotdog" + i] = 109;
-				Manage.Hotdog [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_TacoUp+"/taco_12") as Sprite;
+				Manage.Hotdog [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_TacoUp+"/taco_12");
 				SoundManager.instance.Sound_TapFood();
 			}
 			if (Manage.SetState_ListDish_Hotdog ["Hotdog" + i] == 4)
 			{
 				Manage.ListDish_Hotdog [i].GetComponent<DragOderFood7>().idFood = 50013;
 				Manage.SetState_ListDish_Hotdog ["Hotdog" + i] = 9;
-				Manage.Hotdog [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_TacoUp+"/taco_6") as Sprite;
+				Manage.Hotdog [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_TacoUp+"/taco_6");
 				SoundManager.instance.Sound_TapFood();
 			}
 			if (Manage.SetState_ListDish_Hotdog ["Hotdog" + i] == 105)
 			{
 				Manage.ListDish_Hotdog [i].GetComponent<DragOderFood7>().idFood = 50213;
 				Manage.SetState_ListDish_Hotdog ["Hotdog" + i] = 209;
-				Manage.Hotdog [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_TacoUp+"/taco_13") as Sprite;
+				Manage.Hotdog [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_TacoUp+"/taco_13");
 				SoundManager.instance.Sound_TapFood();
 			}
 			if (Manage.SetState_ListDish_Hotdog ["Hotdog" + i] == 108)
 			{
 				Manage.ListDish_Hotdog [i].GetComponent<DragOderFood7>().idFood = 50312;
 				Manage.SetState_ListDish_Hotdog ["Hotdog" + i] = 308;
-				Manage.Hotdog [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_TacoUp+"/taco_15") as Sprite;
+				Manage.Hotdog [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_TacoUp+"/taco_15");
 				SoundManager.instance.Sound_TapFood();
 			}
 			if (Manage.SetState_ListDish_Hotdog ["Hotdog" + i] == 8)
 			{
 				Manage.ListDish_Hotdog [i].GetComponent<DragOderFood7>().idFood = 50015;
 				Manage.SetState_ListDish_Hotdog ["Hotdog" + i] = 11;
-				Manage.Hotdog [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_TacoUp+"/taco_8") as Sprite;
+				Manage.Hotdog [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_TacoUp+"/taco_8");
 				SoundManager.instance.Sound_TapFood();
 			}
 			if (Manage.SetState_ListDish_Hotdog ["Hotdog" + i] == 5)
 			{
 				Manage.ListDish_Hotdog [i].GetComponent<DragOderFood7>().idFood = 50014;
 				Manage.SetState_ListDish_Hotdog ["Hotdog" + i] = 10;
-				Manage.Hotdog [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_TacoUp+"/taco_9") as Sprite;
+				Manage.Hotdog [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_TacoUp+"/taco_9");
 				SoundManager.instance.Sound_TapFood();
 			}
 			if (Manage.SetState_ListDish_Hotdog ["Hotdog" + i] == 208)
 			{
 				Manage.ListDish_Hotdog [i].GetComponent<DragOderFood7>().idFood = 50512;
 				Manage.SetState_ListDish_Hotdog ["Hotdog" + i] = 508;
-				Manage.Hotdog [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_TacoUp+"/taco_16") as Sprite;
+				Manage.Hotdog [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_TacoUp+"/taco_16");
 				SoundManager.instance.Sound_TapFood();
 			}
 			if (Manage.SetState_ListDish_Hotdog ["Hotdog" + i] == 6)
 			{
 				Manage.ListDish_Hotdog [i].GetComponent<DragOderFood7>().idFood = 50011;
 				Manage.SetState_ListDish_Hotdog ["Hotdog" + i] = 7;
-				Manage.Hotdog [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_TacoUp+"/taco_5") as Sprite;
+				Manage.Hotdog [i].sprite= Resources.Load<Sprite> ("Downloaded Map2/Restaurant7/Up"+GameSetting.R7_TacoUp+"/taco_5");
 				SoundManager.instance.Sound_TapFood();
 			}
 			

@@ -1109,7 +1109,7 @@ public class GameManage : MonoBehaviour
 			PlayerPrefs.SetString ("rateText", dict ["rateText"].ToString ());
 			PlayerPrefs.SetString ("rateTextStand", dict ["rateTextStand"].ToString ());
 			if (isShow == "YES") {
-				if (numberGameover > 0 && numberGameover <= ((int)2 * num1)) {
+				if (numberGameover > 0 && numberGameover <= 2 * num1) {
 					if (numberGameover % num1 == 0) {
 						if (Rate == "ON") {
 							RatingManager.showRateStand = false;
