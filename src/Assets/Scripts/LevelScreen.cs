@@ -211,7 +211,6 @@ public class LevelScreen : MonoBehaviour{
 			finish.text= ""+ GameSetting.CUS_NUM;
 			break;
 		case 5:
-			imgIcon.gameObject.SetActive(true);
 			imgIcon.sprite = Resources.Load<Sprite>("Icon/no-angry");
 			imgFinish.sprite = Resources.Load<Sprite>("Icon/people-icon");
 			finish.text = ""+ GameSetting.CUS_NUM;
@@ -232,7 +231,6 @@ public class LevelScreen : MonoBehaviour{
 			imgIcon.sprite = Resources.Load<Sprite>("Icon/no-angry");
 			break;
 		case 9:
-			imgIcon.gameObject.SetActive(true);
 			imgIcon.sprite = Resources.Load<Sprite>("Icon/icontr");
 			finish.text= ""+ GameSetting.CUS_NUM;
 			imgFinish.sprite = Resources.Load<Sprite>("Icon/people-icon");
