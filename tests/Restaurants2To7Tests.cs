@@ -119,13 +119,16 @@ public class Restaurants2To7Tests : GameTest
 	}
 
 	// With every topping shown, dragging them onto the dishes builds each burrito and taco (LevelHost.Cook checks the id),
-	// in any order: guacamole, yogurt and salad, then chilli, make the burrito with all four.
+	// in any order: guacamole, yogurt and salad, then chilli, make the burrito with all four. Chilli is priced at its upgrade level.
 	[Theory]
 	[MemberData(nameof(Restaurants))]
 	public void ToppingsDraggedOntoTheDishesBuildTheBurritosAndTacos(int r)
 	{
-		PlayerPrefs.SetInt((r == 2 ? "" : "R" + r + "_") + "Disk1Up", 3);
+		string prefix = r == 2 ? "" : "R" + r + "_";
+		PlayerPrefs.SetInt(prefix + "Disk1Up", 3);
+		PlayerPrefs.SetInt(prefix + "ChilliUp", 2);
 		LevelHost.Play(LevelHost.FirstLevel(r) + 5);
+		Assert.Equal(Convert.ToInt32(Sql("select VALUE from UpgradeRestaurant" + r + " where IdProduct=11 and Rank=2")), typeof(GameSetting).GetField(prefix + "PriceChilli").GetValue(null));
 		int off = LevelHost.Offset(r);
 		foreach (int k in new[] { 5, 6, 11 }) LevelHost.Cook(off + k);
 		GameObject plate = LevelHost.Cook(off + 1);

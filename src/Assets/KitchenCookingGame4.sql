@@ -35,11 +35,9 @@ INSERT INTO Food SELECT LEVELS, F1, F2, F3 FROM L;
 
 -- Upgrade items per rank 1-4 (the code upgrades to rank 3; the upgrade popup also shows rank + 1). VALUE = MAX(A + B * Rank, 1): cook seconds
 -- for pans and the nacho machine (7, 6, 5, 4), a count for plates, soda machine/freezer and fryer, the sale price in coins for food.
--- Chilli (R2-R7 id 11) also has rank 0, because DragButton1..7 pass the chilli price, which starts at 0, as the rank; its VALUE is
--- the rank (1 at rank 0), so every price fed back as a rank finds a row and keeps its value.
 -- COIN_PRICE = 50 x restaurant x (rank - 1); GEM_PRICE = rank - 2 from rank 3; UNLOCK_LEVEL = first level + 4 x (rank - 1).
 CREATE TEMP TABLE U(R INTEGER, IdProduct INTEGER, Rank INTEGER, VALUE INTEGER, COIN_PRICE INTEGER, UNLOCK_LEVEL INTEGER, NAME TEXT, GEM_PRICE INTEGER);
-INSERT INTO U WITH RECURSIVE rk(Rank) AS (SELECT 0 UNION ALL SELECT Rank + 1 FROM rk WHERE Rank < 4),
+INSERT INTO U WITH RECURSIVE rk(Rank) AS (SELECT 1 UNION ALL SELECT Rank + 1 FROM rk WHERE Rank < 4),
   item(KIND, IdProduct, NAME, A, B) AS (VALUES
     (1, 1, 'Burger pan', 8, -1), (1, 2, 'Hot dog pan', 8, -1), (1, 3, 'Burger plates', 0, 1), (1, 4, 'Hot dog plates', 0, 1),
     (1, 5, 'Hot dog bun', 1, 1), (1, 6, 'Burger bun', 1, 1), (1, 7, 'Sausage', 2, 1), (1, 8, 'Meat', 2, 1), (1, 9, 'Tomato', 0, 1),
@@ -50,7 +48,7 @@ INSERT INTO U WITH RECURSIVE rk(Rank) AS (SELECT 0 UNION ALL SELECT Rank + 1 FRO
     (2, 10, 'Guacamole', 0, 1), (2, 11, 'Chilli', 0, 1), (2, 12, 'Yogurt', 0, 1), (2, 13, 'Drink', 3, 1), (2, 14, 'Nacho', 3, 1),
     (2, 15, 'Freezer', 0, 1), (2, 16, 'Nacho machine', 8, -1))
 SELECT R, IdProduct, Rank, MAX(A + B * Rank, 1), 50 * R * MAX(Rank - 1, 0), FIRST + 4 * MAX(Rank - 1, 0), NAME, MAX(Rank - 2, 0)
-  FROM RS, item, rk WHERE (KIND = 1) = (R = 1) AND (Rank > 0 OR (KIND = 2 AND IdProduct = 11));
+  FROM RS, item, rk WHERE (KIND = 1) = (R = 1);
 
 CREATE TABLE Upgrade(IdProduct INTEGER, Rank INTEGER, VALUE INTEGER, COIN_PRICE INTEGER, UNLOCK_LEVEL INTEGER, NAME TEXT, GEM_PRICE INTEGER, PRIMARY KEY (IdProduct, Rank));
 CREATE TABLE UpgradeRestaurant2(IdProduct INTEGER, Rank INTEGER, VALUE INTEGER, COIN_PRICE INTEGER, UNLOCK_LEVEL INTEGER, NAME TEXT, GEM_PRICE INTEGER, PRIMARY KEY (IdProduct, Rank));

@@ -150,7 +150,7 @@ public class DragButton1 : MonoBehaviour, IPointerExitHandler, IPointerDownHandl
                 GameSetting.PriceGuacaole = Price;
                 break;
             case Function.Chilli:
-                LoadPrice(11, GameSetting.PriceChilli);
+                LoadPrice(11, GameSetting.ChilliUp);
                 GameSetting.PriceChilli = Price;
                 break;
             case Function.Yorgurt:

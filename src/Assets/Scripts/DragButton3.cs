@@ -145,7 +145,7 @@ public class DragButton3 : MonoBehaviour, IPointerDownHandler, IPointerExitHandl
 		   break;
 		
 		   case Function.Chilli:
-			LoadPrice(11, GameSetting.R3_PriceChilli);
+			LoadPrice(11, GameSetting.R3_ChilliUp);
 			GameSetting.R3_PriceChilli = Price;
 		   break;
 		   

@@ -147,7 +147,7 @@ public class DragButton4 : MonoBehaviour, IPointerDownHandler, IPointerExitHandl
                 GameSetting.R4_PriceGuacaole = Price;
                 break;
             case Function.Chilli:
-                LoadPrice(11, GameSetting.R4_PriceChilli);
+                LoadPrice(11, GameSetting.R4_ChilliUp);
                 GameSetting.R4_PriceChilli = Price;
                 break;
             case Function.Yorgurt:

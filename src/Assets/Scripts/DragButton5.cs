@@ -147,7 +147,7 @@ public class DragButton5 : MonoBehaviour, IPointerDownHandler, IPointerExitHandl
                 GameSetting.R5_PriceGuacaole = Price;
                 break;
             case Function.Chilli:
-                LoadPrice(11, GameSetting.R5_PriceChilli);
+                LoadPrice(11, GameSetting.R5_ChilliUp);
                 GameSetting.R5_PriceChilli = Price;
                 break;
             case Function.Yorgurt:

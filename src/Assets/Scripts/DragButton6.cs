@@ -100,7 +100,7 @@ public class DragButton6 : MonoBehaviour, IPointerDownHandler, IPointerExitHandl
                 GameSetting.R6_PriceGuacaole = Price;
                 break;
             case Function.Chilli:
-                LoadPrice (11,GameSetting.R6_PriceChilli);
+                LoadPrice (11,GameSetting.R6_ChilliUp);
                 GameSetting.R6_PriceChilli = Price;
                 break;
             case Function.Yorgurt:

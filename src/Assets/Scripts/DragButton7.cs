@@ -113,7 +113,7 @@ public class DragButton7 : MonoBehaviour, IPointerDownHandler, IPointerExitHandl
 			GameSetting.R7_PriceGuacaole = Price;
 			break;
 		case Function.Chilli:
-			LoadPrice (11,GameSetting.R7_PriceChilli);
+			LoadPrice (11,GameSetting.R7_ChilliUp);
 			GameSetting.R7_PriceChilli = Price;
 			break;
 		case Function.Yorgurt:
