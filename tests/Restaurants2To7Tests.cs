@@ -139,6 +139,21 @@ public class Restaurants2To7Tests : GameTest
 		Assert.Empty(EngineHost.Errors);
 	}
 
+	// Restarting from the pause panel loads the level's restaurant again.
+	[Theory]
+	[MemberData(nameof(Restaurants))]
+	public void RestartingFromThePausePanelLoadsTheLevelAgain(int r)
+	{
+		LevelHost.Play(LevelHost.FirstLevel(r) + 2);
+		GameManage before = Manage;
+		Manage.PauseGame();
+		Manage.popupPause.GetComponent<PauseGameControll>().ResetGame();
+		EngineHost.Step(0.1f);
+		Assert.NotSame(before, Manage);
+		Assert.False(Manage.popupPause.activeSelf);
+		Assert.Empty(EngineHost.Errors);
+	}
+
 	// The first level of a restaurant runs its tutorial, which forces the first order (a burrito with salad) and ends for
 	// good once it is served; the second level's tutorial forces a taco.
 	[Theory]

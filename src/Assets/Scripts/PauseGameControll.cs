@@ -43,6 +43,18 @@ public class PauseGameControll : MonoBehaviour {
         {
             SceneManager.LoadScene(10);
         }
+        else if (GameSetting.Num_Levels >= 161 && GameSetting.Num_Levels < 201)
+        {
+            SceneManager.LoadScene(12);
+        }
+        else if (GameSetting.Num_Levels >= 201 && GameSetting.Num_Levels < 241)
+        {
+            SceneManager.LoadScene(14);
+        }
+        else if (GameSetting.Num_Levels >= 241 && GameSetting.Num_Levels < 281)
+        {
+            SceneManager.LoadScene(16);
+        }
         SoundManager.instance.SoundButtonClick();
     }
     public void BackWorldMap()
