@@ -33,7 +33,7 @@ INSERT INTO TimeInitCus SELECT LEVELS, CUS, 3.0, 8.0 - K / 10, NULL, NULL FROM L
 CREATE TABLE Food(LEVELS INTEGER PRIMARY KEY, FoodID1 INTEGER, FoodID2 INTEGER, FoodID3 INTEGER);
 INSERT INTO Food SELECT LEVELS, F1, F2, F3 FROM L;
 
--- Upgrade items per rank 1-4 (the code upgrades to rank 3; the upgrade popup also shows rank + 1). VALUE = MAX(A + B * Rank, 1): cook seconds
+-- Upgrade items per rank 1-4 (the code upgrades to rank 3; the upgrade popup also shows rank + 1). VALUE = A + B * Rank: cook seconds
 -- for pans and the nacho machine (7, 6, 5, 4), a count for plates, soda machine/freezer and fryer, the sale price in coins for food.
 -- COIN_PRICE = 50 x restaurant x (rank - 1); GEM_PRICE = rank - 2 from rank 3; UNLOCK_LEVEL = first level + 4 x (rank - 1).
 CREATE TEMP TABLE U(R INTEGER, IdProduct INTEGER, Rank INTEGER, VALUE INTEGER, COIN_PRICE INTEGER, UNLOCK_LEVEL INTEGER, NAME TEXT, GEM_PRICE INTEGER);
@@ -47,7 +47,7 @@ INSERT INTO U WITH RECURSIVE rk(Rank) AS (SELECT 1 UNION ALL SELECT Rank + 1 FRO
     (2, 5, 'Burrito', 2, 1), (2, 6, 'Taco', 2, 1), (2, 7, 'Cheese', 0, 1), (2, 8, 'Meat', 2, 1), (2, 9, 'Salad', 0, 1),
     (2, 10, 'Guacamole', 0, 1), (2, 11, 'Chilli', 0, 1), (2, 12, 'Yogurt', 0, 1), (2, 13, 'Drink', 3, 1), (2, 14, 'Nacho', 3, 1),
     (2, 15, 'Freezer', 0, 1), (2, 16, 'Nacho machine', 8, -1))
-SELECT R, IdProduct, Rank, MAX(A + B * Rank, 1), 50 * R * MAX(Rank - 1, 0), FIRST + 4 * MAX(Rank - 1, 0), NAME, MAX(Rank - 2, 0)
+SELECT R, IdProduct, Rank, A + B * Rank, 50 * R * (Rank - 1), FIRST + 4 * (Rank - 1), NAME, MAX(Rank - 2, 0)
   FROM RS, item, rk WHERE (KIND = 1) = (R = 1);
 
 CREATE TABLE Upgrade(IdProduct INTEGER, Rank INTEGER, VALUE INTEGER, COIN_PRICE INTEGER, UNLOCK_LEVEL INTEGER, NAME TEXT, GEM_PRICE INTEGER, PRIMARY KEY (IdProduct, Rank));
