@@ -149,7 +149,7 @@ public class MissionTests : GameTest
 	{
 		SetCount("Waiter", 50, 1);
 		LevelHost.Play(1);
-		LevelHost.Serve(LevelHost.NextCustomer());
+		LevelHost.ServeUntilDone(LevelHost.NextCustomer());
 		Assert.True(EngineHost.StepUntil(() => Count("Waiter") == 51, 10f, 0.1f));
 		Assert.Equal(0, GameConstan.getNumberMission());
 		MissionInfo waiter = Open("Canvas/GameManage/TopBar/MissionButton")["Waiter"];

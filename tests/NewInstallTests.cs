@@ -60,7 +60,7 @@ public class NewInstallTests : GameTest
 		Assert.True(EngineHost.StepUntil(() => !TutorialController.isTutorial, 10f, 0.1f));
 		Assert.True(PlayerPrefs.HasKey("TutorialDay2"));
 		PlayerController customer = LevelHost.NextCustomer();
-		LevelHost.Serve(customer);
+		LevelHost.ServeUntilDone(customer);
 		Assert.Equal("PlayerDone", customer.tag);
 
 		LevelHost.Play(2);
